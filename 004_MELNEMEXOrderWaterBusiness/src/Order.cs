@@ -40,7 +40,7 @@ namespace MELNEMEX.OrderWater.Business
         {
             // Builds the DALDatabase OrderDetail directly instead of using the name lookup in
             // BaseBLL.
-            IOrderDetail detail = new OrderDetail();
+            IOrderDetail detail = new DALDatabase.OrderDetail();
             return detail.Find(string.Format("OrderNumber='{0}'",SqlEscape(OrderNumber)));
         }
 
@@ -57,7 +57,7 @@ namespace MELNEMEX.OrderWater.Business
             List<OrderDetailInfo> order = new List<OrderDetailInfo>();
             //先通过客户编号和桶站编号查询出订单编号
             string condition = string.Format("CustomerNumber = '{0}' AND shop_ID='{1}'", SqlEscape(CustomerNumber), SqlEscape(shop_ID));
-            IOrderDetail detail = new OrderDetail();
+            IOrderDetail detail = new DALDatabase.OrderDetail();
             List<OrderInfo> orderList = baseDal.Find(condition);
             if (orderList.Count > 0)
             {
@@ -116,7 +116,7 @@ namespace MELNEMEX.OrderWater.Business
             DbTransaction trans = DBHelper.CreateTransaction();
             try
             {
-                IOrderDetail detail = new OrderDetail();
+                IOrderDetail detail = new DALDatabase.OrderDetail();
                 //先插入订单明细,再插入订单
                 foreach (OrderDetailInfo info in detailList)
                 {
@@ -167,7 +167,7 @@ namespace MELNEMEX.OrderWater.Business
             {
                 //先删除订单明细,再删除订单
                 string condition = string.Format("OrderNumber='{0}' ", SqlEscape(orderNumber));//条件
-                IOrderDetail detail = new OrderDetail();
+                IOrderDetail detail = new DALDatabase.OrderDetail();
                 detail.DeleteByCondition(condition, trans);
                 IOrder orderDAL = baseDal as IOrder;
                 orderDAL.DeleteByCondition(condition, trans);
