@@ -34,5 +34,31 @@ namespace MELNEMEX.OrderWater.Tests
             Assert.NotNull(shops.VeryfyLogin(shop.ID, "right"));
             Assert.False(shops.ResetPassword(Data.NewId()));
         }
+
+        [Fact]
+        public void Admin_Login_ModifyAndResetPassword_WrongPasswordRefused()
+        {
+            Admin admins = BLLFactory<Admin>.Instance;
+            string name = "op" + Data.NewId().Substring(0, 8);
+            admins.Insert(new AdminInfo { ID = Data.NewId(), LoginName = name, Password = EncodeHelper.DesEncrypt("pw") });
+
+            Assert.Equal(name, admins.VeryfyLogin(name, "pw").LoginName);
+            Assert.Null(admins.VeryfyLogin(name, "wrong"));
+            Assert.False(admins.ModifyPassword(name, "wrong", "x"));
+            Assert.True(admins.ModifyPassword(name, "pw", "pw2"));
+            Assert.Null(admins.VeryfyLogin(name, "pw"));
+            Assert.NotNull(admins.VeryfyLogin(name, "pw2"));
+            Assert.True(admins.ResetPassword(name));
+            Assert.NotNull(admins.VeryfyLogin(name, ""));
+        }
+
+        [Fact]
+        public void SeededOperator_LogsIntoTheSeededShop()
+        {
+            AdminInfo admin = BLLFactory<Admin>.Instance.VeryfyLogin("admin", "admin");
+
+            Assert.NotNull(admin);
+            Assert.NotNull(BLLFactory<Shop>.Instance.VeryfyLogin(admin.Shop_ID, ""));
+        }
     }
 }

@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+using MELNEMEX.OrderWater.Contract;
+
+namespace MELNEMEX.OrderWater.IDAL
+{
+    /// <summary>
+    /// 客户
+    /// </summary>
+    public interface ICustomer : IBaseDAL<CustomerInfo>
+    {
+        List<string> GetAllCustomerNumber();
+        CustomerInfo GetByCustomerNumber(string number);
+    }
+}
