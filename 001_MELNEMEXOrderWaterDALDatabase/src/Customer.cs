@@ -121,6 +121,25 @@ namespace MELNEMEX.OrderWater.DALDatabase
             }
             return null;
         }
+        /// <summary>
+        /// 根据电话号码（任一电话）获取本店的客户，没有则返回null
+        /// </summary>
+        public CustomerInfo GetByTelephone(string shop_ID, string telephone)
+        {
+            string sql = string.Format("Select * From {0} Where Shop_ID = @Shop_ID AND @Telephone IN (Telephone1, Telephone2, Telephone3, Telephone4, Telephone5)", tableName);
+            Database db = DatabaseFactory.CreateDatabase();
+            DbCommand dbCommand = db.GetSqlStringCommand(sql);
+            db.AddInParameter(dbCommand, "@Shop_ID", DbType.String, shop_ID);
+            db.AddInParameter(dbCommand, "@Telephone", DbType.String, telephone);
+            using (IDataReader dr = db.ExecuteReader(dbCommand))
+            {
+                if (dr.Read())
+                {
+                    return DataReaderToEntity(dr);
+                }
+            }
+            return null;
+        }
         #endregion
     }
 }

@@ -158,7 +158,7 @@ namespace MELNEMEX.OrderWater.ServerSide
             if (order1 != null)
             {
                 order1.PaymentType =  ConvertStringToEnum(cmbPaymentType.Text);
-                order1.OrderStatus = OrderStatus.Delivered;
+                order1.OrderStatus = OrderStatus.执行完毕;
                 order1.DeliverDateEnd = dtpConfirmTime.Value;
                 order1.Note = order1.Note + " " + txtNote.Text;
                 order1.LastUpdated = DateTime.Now;
@@ -173,7 +173,7 @@ namespace MELNEMEX.OrderWater.ServerSide
         {
             // Used when the text is not a PaymentType name, because Enum.Parse throws and the
             // exception is swallowed.
-            PaymentType status = PaymentType.OtherOffice;
+            PaymentType status = PaymentType.其他;
             try
             {
               status = (PaymentType)Enum.Parse(typeof(PaymentType), strPayment);
@@ -199,7 +199,7 @@ namespace MELNEMEX.OrderWater.ServerSide
                 OrderInfo order = BLLFactory<Order>.Instance.GetOrderByNumber(OrderNumber);
                 if (order != null)
                 {
-                    order.OrderStatus = OrderStatus.Canceled;
+                    order.OrderStatus = OrderStatus.已取消;
                     order.DeliverDateEnd = dtpConfirmTime.Value;
                     order.Note = order.Note + " " + txtNote.Text;
                     BLLFactory<Order>.Instance.Update(order, order.ID);
@@ -262,7 +262,7 @@ namespace MELNEMEX.OrderWater.ServerSide
                 cmbPaymentType.SelectedIndex = idx;
 
                 ///如果是未发货的订单，默认为 现金支付
-                if (order.OrderStatus == OrderStatus.Unsubmit)
+                if (order.OrderStatus == OrderStatus.执行中)
                 {
                     idx = cmbPaymentType.FindStringExact(PaymentType.现金.ToString());
                     cmbPaymentType.SelectedIndex = idx;

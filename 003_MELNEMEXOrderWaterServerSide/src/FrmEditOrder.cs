@@ -232,7 +232,7 @@ namespace MELNEMEX.OrderWater.ServerSide
 
                 string shopID = Portal.gc.CurrentShop.ID;
                 txtOrderNumber.Text = BLLFactory<Order>.Instance.GenerateOrderNumber(shopID);
-                lblOperator.Text = Portal.gc.LoginInfo.FullName;
+                lblOperator.Text = Portal.gc.LoginInfo.RealName;
                 lblOrderDate.Text = System.DateTime.Now.ToString();
                 lblOrderStatus.Text = "执行中";
 
@@ -596,9 +596,9 @@ namespace MELNEMEX.OrderWater.ServerSide
             model.ShipRegion = this.txtCustomerArea.Text;
             model.ShipAddress = this.txtShipAddress.Text;
             model.RequiredDate = this.dtpRequireDate.Value;
-            model.OrderStatus = OrderStatus.Processing;
+            model.OrderStatus = OrderStatus.执行中;
             model.OrderNumber = this.txtOrderNumber.Text;
-            model.Operator = Portal.gc.LoginInfo.FullName;
+            model.Operator = Portal.gc.LoginInfo.RealName;
             // A snapshot of the dictionary. Rows shown in listView1 but absent from the dictionary
             // are not saved.
             List<OrderDetailInfo> orderDetailInfoList = OrderDetailDict.Values.ToList();
@@ -612,7 +612,7 @@ namespace MELNEMEX.OrderWater.ServerSide
                     * 2.更新库存
                     * 3.检查库存，如果是低库存预警状态，则显示应用程序桌面提示
                    */
-                    model.OrderStatus = OrderStatus.Deliver;
+                    model.OrderStatus = OrderStatus.发货中;
                     model.DeliverDateStart = System.DateTime.Now;
                     model.DeliverMan = this.cmbDeliverMan.Text;
                     // ReduceStockByOrder works from the order number, so the order and its lines

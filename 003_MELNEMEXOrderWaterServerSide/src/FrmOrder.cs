@@ -304,9 +304,9 @@ namespace MELNEMEX.OrderWater.ServerSide
             string end = DateTime.Now.AddDays(1).ToString("yyyy-MM-dd");
             SearchCondition sc = new SearchCondition();
             sc.AddCondition("DeliverDateStart", start, SqlOperator.MoreThanOrEqual, true).AddCondition("DeliverDateStart", end, SqlOperator.LessThan, true);
-            // Completed-today requires a delivery person, a start of delivery today and the Sended
+            // Completed-today requires a delivery person, a start of delivery today and the 执行完毕
             // status.
-            sc.AddCondition("DeliverMan", "", SqlOperator.NotEqual, false).AddCondition("OrderStatus", OrderStatus.Sended.ToString(), SqlOperator.Like, true);
+            sc.AddCondition("DeliverMan", "", SqlOperator.NotEqual, false).AddCondition("OrderStatus", OrderStatus.执行完毕.ToString(), SqlOperator.Like, true);
             string sql = sc.BuildConditionSql().Replace("Where", "");
             List<OrderInfo> orderInfoList = BLLFactory<Order>.Instance.Find(sql, this.winGridViewPager1.PagerInfo);
             SortableBindingList<OrderInfo> sortableBindingList = new SortableBindingList<OrderInfo>(orderInfoList);
@@ -328,7 +328,7 @@ namespace MELNEMEX.OrderWater.ServerSide
         private void btnOrderSended_Click(object sender, EventArgs e)
         {
             SearchCondition sc = new SearchCondition();
-            sc.AddCondition("DeliverMan", "", SqlOperator.NotEqual, false).AddCondition("OrderStatus", OrderStatus.Sended.ToString(), SqlOperator.Like, true);
+            sc.AddCondition("DeliverMan", "", SqlOperator.NotEqual, false).AddCondition("OrderStatus", OrderStatus.执行完毕.ToString(), SqlOperator.Like, true);
             string sql = sc.BuildConditionSql().Replace("Where", "");
             this.winGridViewPager1.DataSource = BLLFactory<Order>.Instance.Find(sql, this.winGridViewPager1.PagerInfo);
         }
@@ -338,7 +338,7 @@ namespace MELNEMEX.OrderWater.ServerSide
         private void btnOrderToSend_Click(object sender, EventArgs e)
         {
             SearchCondition sc = new SearchCondition();
-            sc.AddCondition("OrderStatus", OrderStatus.ToSend.ToString(), SqlOperator.Like, true);
+            sc.AddCondition("OrderStatus", OrderStatus.执行中.ToString(), SqlOperator.Like, true);
             string sql = sc.BuildConditionSql().Replace("Where", "");
             this.winGridViewPager1.DataSource = BLLFactory<Order>.Instance.Find(sql, this.winGridViewPager1.PagerInfo);
         }
@@ -348,7 +348,7 @@ namespace MELNEMEX.OrderWater.ServerSide
         private void btnOrderSending_Click(object sender, EventArgs e)
         {
             SearchCondition sc = new SearchCondition();
-            sc.AddCondition("DeliverMan", "", SqlOperator.NotEqual, false).AddCondition("OrderStatus", OrderStatus.Sending.ToString(), SqlOperator.Like, true);
+            sc.AddCondition("DeliverMan", "", SqlOperator.NotEqual, false).AddCondition("OrderStatus", OrderStatus.发货中.ToString(), SqlOperator.Like, true);
             string sql = sc.BuildConditionSql().Replace("Where", "");
             this.winGridViewPager1.DataSource = BLLFactory<Order>.Instance.Find(sql, this.winGridViewPager1.PagerInfo);
         }
@@ -358,7 +358,7 @@ namespace MELNEMEX.OrderWater.ServerSide
         private void btnOrderCanceled_Click(object sender, EventArgs e)
         {
             SearchCondition sc = new SearchCondition();
-            sc.AddCondition("OrderStatus", OrderStatus.Canceled.ToString(), SqlOperator.Like, true);
+            sc.AddCondition("OrderStatus", OrderStatus.已取消.ToString(), SqlOperator.Like, true);
             string sql = sc.BuildConditionSql().Replace("Where", "");
             this.winGridViewPager1.DataSource = BLLFactory<Order>.Instance.Find(sql, this.winGridViewPager1.PagerInfo);
         }
@@ -394,8 +394,8 @@ namespace MELNEMEX.OrderWater.ServerSide
                 string orderNumber = winGridViewPager1.dataGridView1.SelectedRows[0].Cells["OrderNumber"].Value.ToString();
                 OrderInfo model = BLLFactory<Order>.Instance.GetOrderByNumber(orderNumber);
                 // The status is read again from storage instead of from the grid row, so a stale
-                // row cannot dispatch an order. Only ToSend orders may be dispatched.
-                if (model.OrderStatus != OrderStatus.ToSend)
+                // row cannot dispatch an order. Only 执行中 orders may be dispatched.
+                if (model.OrderStatus != OrderStatus.执行中)
                 {
                     MessageUtil.ShowTips("订单已经处理，不能执行此操作");
                     return;
@@ -417,15 +417,15 @@ namespace MELNEMEX.OrderWater.ServerSide
                 string orderNumber = winGridViewPager1.dataGridView1.SelectedRows[0].Cells["OrderNumber"].Value.ToString();
 
                 OrderInfo model = BLLFactory<Order>.Instance.GetOrderByNumber(orderNumber);
-                // Confirmation is refused for ToSend orders. Canceled and Sended orders need a
-                // second yes before they are handled again. Sending orders go straight to the
+                // Confirmation is refused for 执行中 orders. 已取消 and 执行完毕 orders need a
+                // second yes before they are handled again. 发货中 orders go straight to the
                 // dialog.
-                if (model.OrderStatus == OrderStatus.ToSend)
+                if (model.OrderStatus == OrderStatus.执行中)
                 {
                     MessageUtil.ShowTips("订单还未发货，不能执行此操作");
                     return;
                 }
-                else if (model.OrderStatus == OrderStatus.Canceled || model.OrderStatus == OrderStatus.Sended)
+                else if (model.OrderStatus == OrderStatus.已取消 || model.OrderStatus == OrderStatus.执行完毕)
                 {
                     if (MessageUtil.ShowYesNoAndWarning(string.Format("订单已经处理过，您是否重新处理该订单？")) == DialogResult.No)
                     {

@@ -1,4 +1,3 @@
-using ControlLibrary;
 
 namespace MELNEMEX.OrderWater.ServerSide
 {

@@ -43,6 +43,15 @@ namespace MELNEMEX.OrderWater.Business
             ICustomer dal = baseDal as ICustomer;
             return dal.GetByCustomerNumber(number);
         }
+
+        /// <summary>
+        /// 根据电话号码获取本店的客户，没有则返回null
+        /// </summary>
+        public CustomerInfo GetByTelephone(string shop_ID, string telephone)
+        {
+            ICustomer dal = baseDal as ICustomer;
+            return dal.GetByTelephone(shop_ID, telephone);
+        }
         #endregion
 
         public List<CustomerInfo> GetList(string shopGuid, DateTime LastUpdated)

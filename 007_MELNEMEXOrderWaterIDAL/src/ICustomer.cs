@@ -10,5 +10,6 @@ namespace MELNEMEX.OrderWater.IDAL
     {
         List<string> GetAllCustomerNumber();
         CustomerInfo GetByCustomerNumber(string number);
+        CustomerInfo GetByTelephone(string shop_ID, string telephone);
     }
 }

@@ -1,0 +1,13 @@
+namespace MELNEMEX.OrderWater.ServerSide
+{
+    /// <summary>
+    /// 客户区域
+    /// </summary>
+    public class FrmCustomerArea : BaseForm
+    {
+        public FrmCustomerArea()
+        {
+            this.Text = "客户区域";
+        }
+    }
+}

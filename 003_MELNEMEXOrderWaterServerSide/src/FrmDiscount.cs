@@ -1,0 +1,13 @@
+namespace MELNEMEX.OrderWater.ServerSide
+{
+    /// <summary>
+    /// 数量折扣
+    /// </summary>
+    public class FrmDiscount : BaseForm
+    {
+        public FrmDiscount()
+        {
+            this.Text = "数量折扣";
+        }
+    }
+}
