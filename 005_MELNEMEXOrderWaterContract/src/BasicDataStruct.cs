@@ -88,14 +88,11 @@ namespace MELNEMEX.OrderWater.Contract
             get { return m_Manufacture; }
             set { m_Manufacture = value; }
         }
-        /// <summary>
-        /// Youhui has no DataMember attribute. Because the class is a DataContract, this list is
-        /// not serialized, so the receiving side always sees it empty or null.
-        /// </summary>
         private List<YouhuiInfo> m_Youhui = new List<YouhuiInfo>();
         /// <summary>
         /// 优惠
         /// </summary>
+        [DataMember]
         public List<YouhuiInfo> Youhui
         {
             get { return m_Youhui; }
