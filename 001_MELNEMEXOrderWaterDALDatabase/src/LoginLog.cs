@@ -22,7 +22,10 @@ namespace MELNEMEX.OrderWater.DALDatabase
         #region 构造函数
         public LoginLog()
             : base("Basic_LoginLog", "ID")
-        { }
+        {
+            // Lists show the newest records first (descending is the default).
+            SortField = "LastUpdated";
+        }
         #endregion
 
         #region 扩展删除、新增方法

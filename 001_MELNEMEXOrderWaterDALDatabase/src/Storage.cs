@@ -27,7 +27,10 @@ namespace MELNEMEX.OrderWater.DALDatabase
         #region 构造函数
         public Storage()
             : base("Head_Storage", "ID")
-        { }
+        {
+            // Lists show the newest records first (descending is the default).
+            SortField = "LastUpdated";
+        }
         #endregion
 
         #region 扩展删除、新增方法
