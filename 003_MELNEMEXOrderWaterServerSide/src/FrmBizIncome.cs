@@ -28,7 +28,7 @@ namespace MELNEMEX.OrderWater.ServerSide
         /// </summary>
         private List<CustomerInfo> customers = new List<CustomerInfo>();
 
-        private WinGridViewPager winGridViewPager1;
+        internal WinGridViewPager winGridViewPager1;
         private ToolStrip toolStrip1;
         private ToolStripButton tsbNew;
         private ToolStripButton tsbEdit;

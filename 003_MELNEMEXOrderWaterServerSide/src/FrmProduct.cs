@@ -23,7 +23,7 @@ namespace MELNEMEX.OrderWater.ServerSide
         /// </summary>
         private string editID = string.Empty;
 
-        private WinGridViewPager winGridViewPager1;
+        internal WinGridViewPager winGridViewPager1;
         private ToolStrip toolStrip1;
         private ToolStripButton tsbNew;
         private ToolStripButton tsbEdit;
