@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
@@ -17,11 +18,24 @@ namespace MELNEMEX.OrderWater.Commons
         }
 
         /// <summary>
+        /// Mono implements no OLE DB: its OleDbConnection constructor throws, and the finalizer of
+        /// that half-made object throws again and ends the process. So none is made there.
+        /// </summary>
+        private OleDbConnection NewConnection()
+        {
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                throw new NotSupportedException("此电脑上没有 Access 的 OLE DB 驱动（Mono 未实现 OleDb），无法打开 Access 文件");
+            }
+            return new OleDbConnection(connectionString);
+        }
+
+        /// <summary>
         /// 读取器关闭时连接随之关闭
         /// </summary>
         public IDataReader ExecuteReader(string sql)
         {
-            OleDbConnection connection = new OleDbConnection(connectionString);
+            OleDbConnection connection = NewConnection();
             connection.Open();
             OleDbCommand command = new OleDbCommand(sql, connection);
             return command.ExecuteReader(CommandBehavior.CloseConnection);
@@ -33,7 +47,7 @@ namespace MELNEMEX.OrderWater.Commons
         public int ExecuteNonQuery(List<string> sqlList)
         {
             int count = 0;
-            using (OleDbConnection connection = new OleDbConnection(connectionString))
+            using (OleDbConnection connection = NewConnection())
             {
                 connection.Open();
                 using (OleDbTransaction trans = connection.BeginTransaction())
