@@ -1027,7 +1027,7 @@ namespace MELNEMEX.OrderWater.ServerSide
             this.cmbProductType.Name = "cmbProductType";
             this.cmbProductType.Size = new System.Drawing.Size(100, 20);
             this.cmbProductType.TabIndex = 1;
-            this.cmbProductType.TextChanged += new System.EventHandler(this.cmbProductType_SelectedIndexChanged);
+            this.cmbProductType.SelectedIndexChanged += new System.EventHandler(this.cmbProductType_SelectedIndexChanged);
             // 
             // cmbProductList
             // 

@@ -482,6 +482,7 @@ namespace MELNEMEX.OrderWater.ServerSide
                 model.Shop_ID = Portal.gc.CurrentShop.ID;
                 model.OrderNumber = this.txtOrderNumber.Text;
                 model.Product_ID = cmbProductList.SelectedRow["ID"].ToString();
+                model.Discount = Math.Min(BLLFactory<QuantityDiscount>.Instance.GetDiscount(model.Quantity, model.Product_ID), BLLFactory<CustomerType>.Instance.GetDiscount(cmbType.Text));
 
                 // The ID is a fresh GUID, so adding the same product twice makes two separate
                 // lines.
