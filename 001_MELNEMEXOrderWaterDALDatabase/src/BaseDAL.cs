@@ -278,6 +278,26 @@ namespace MELNEMEX.OrderWater.DALDatabase
                 tableName, where, OrderBy(IsDescending), (pageIndex - 1) * pageSize, pageSize);
         }
 
+        /// <summary>
+        /// 店铺（Shop_ID）的记录；info 不为 null 时分页，并把店铺的总记录数写入 info.RecordCount
+        /// </summary>
+        protected List<T> FindByShop(string shop_ID, PagerInfo info)
+        {
+            Database db = DatabaseFactory.CreateDatabase();
+            string where = " Where Shop_ID = @Shop_ID";
+            if (info != null)
+            {
+                DbCommand countCommand = db.GetSqlStringCommand(string.Format("Select Count(*) From {0}{1}", tableName, where));
+                AddParameter(countCommand, "@Shop_ID", shop_ID);
+                info.RecordCount = Convert.ToInt32(db.ExecuteScalar(countCommand));
+            }
+            DbCommand command = db.GetSqlStringCommand(info == null
+                ? string.Format("Select * From {0}{1}{2}", tableName, where, OrderBy(IsDescending))
+                : PageSql(where, info));
+            AddParameter(command, "@Shop_ID", shop_ID);
+            return GetList(db, command);
+        }
+
         public virtual List<T> GetAll()
         {
             return Find("");

@@ -74,47 +74,19 @@ namespace MELNEMEX.OrderWater.DALDatabase
         #endregion
 
         #region 扩展
-        private List<StockInfo> GetList(Database db, DbCommand dbCommand)
-        {
-            List<StockInfo> list = new List<StockInfo>();
-            using (IDataReader dr = db.ExecuteReader(dbCommand))
-            {
-                while (dr.Read())
-                {
-                    list.Add(DataReaderToEntity(dr));
-                }
-            }
-            return list;
-        }
         /// <summary>
         /// 获取店铺的全部记录
         /// </summary>
         public List<StockInfo> GetAll(string shop_ID)
         {
-            string sql = string.Format("Select * From {0} Where Shop_ID = @Shop_ID Order by {1} {2}", tableName, SortField,
-                     (IsDescending ? "DESC" : "ASC"));
-            Database db = DatabaseFactory.CreateDatabase();
-            DbCommand dbCommand = db.GetSqlStringCommand(sql);
-            db.AddInParameter(dbCommand, "@Shop_ID", DbType.String, shop_ID);
-            return GetList(db, dbCommand);
+            return FindByShop(shop_ID, null);
         }
         /// <summary>
         /// 分页获取店铺的记录，并把店铺的总记录数写入 info.RecordCount
         /// </summary>
         public List<StockInfo> GetAll(string shop_ID, PagerInfo info)
         {
-            Database db = DatabaseFactory.CreateDatabase();
-            DbCommand countCommand = db.GetSqlStringCommand(string.Format("Select Count(*) From {0} Where Shop_ID = @Shop_ID", tableName));
-            db.AddInParameter(countCommand, "@Shop_ID", DbType.String, shop_ID);
-            info.RecordCount = Convert.ToInt32(db.ExecuteScalar(countCommand));
-
-            long pageIndex = Math.Max(1, info.CurrenetPageIndex);
-            long pageSize = Math.Max(1, info.PageSize);
-            string sql = string.Format("Select * From {0} Where Shop_ID = @Shop_ID Order by {1} {2} OFFSET {3} ROWS FETCH NEXT {4} ROWS ONLY",
-                tableName, SortField, (IsDescending ? "DESC" : "ASC"), (pageIndex - 1) * pageSize, pageSize);
-            DbCommand dbCommand = db.GetSqlStringCommand(sql);
-            db.AddInParameter(dbCommand, "@Shop_ID", DbType.String, shop_ID);
-            return GetList(db, dbCommand);
+            return FindByShop(shop_ID, info);
         }
         #endregion
     }
