@@ -94,7 +94,7 @@ namespace MELNEMEX.OrderWater.ServerSide
         {
             using (OpenFileDialog dialog = new OpenFileDialog())
             {
-                dialog.Filter = "Access 数据库(*.mdb;*.accdb)|*.mdb;*.accdb|所有文件|*.*";
+                dialog.Filter = "Access 数据库(*.mdb)|*.mdb|所有文件|*.*";
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                 {
                     this.txtFile.Text = dialog.FileName;

@@ -132,6 +132,7 @@ namespace MELNEMEX.OrderWater.ServerSide
             this.btnMonthCheckOut.TabIndex = 14;
             this.btnMonthCheckOut.Text = "月结订单结帐";
             this.btnMonthCheckOut.UseVisualStyleBackColor = true;
+            this.btnMonthCheckOut.Visible = false;
             this.btnMonthCheckOut.Click += new System.EventHandler(this.btnMonthCheckOut_Click);
             // 
             // btnOrderCanceled

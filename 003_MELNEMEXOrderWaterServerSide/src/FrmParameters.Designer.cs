@@ -380,6 +380,7 @@ namespace MELNEMEX.OrderWater.ServerSide
             this.btnDiscount.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.btnDiscount.TextImageRelation = System.Windows.Forms.TextImageRelation.Overlay;
             this.btnDiscount.TextMargin = new System.Windows.Forms.Padding(0);
+            this.btnDiscount.Visible = false;
             this.btnDiscount.ClickButtonArea += new CButtonLib.CButton.ClickButtonAreaEventHandler(this.btnDiscount_ClickButtonArea);
             // 
             // btnShopInfo

@@ -74,7 +74,7 @@ namespace MELNEMEX.OrderWater.ServerSide
 
         /// <summary>
         /// Enables each button from the current user's permission keys. btnDiscount gets no check
-        /// here.
+        /// here, and the designer leaves it hidden, so it never shows from this screen.
         /// </summary>
         private void FrmParameters_Load(object sender, EventArgs e)
         {

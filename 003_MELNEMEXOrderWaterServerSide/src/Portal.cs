@@ -61,7 +61,8 @@ namespace MELNEMEX.OrderWater.ServerSide
         {
             try
             {
-                return string.IsNullOrEmpty(colorName) ? Color.Empty : ColorTranslator.FromHtml(colorName);
+                Color color = string.IsNullOrEmpty(colorName) ? Color.Empty : ColorTranslator.FromHtml(colorName);
+                return color.A == 255 ? color : Color.Empty;
             }
             catch (Exception)
             {

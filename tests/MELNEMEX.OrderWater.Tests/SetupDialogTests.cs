@@ -28,6 +28,24 @@ namespace MELNEMEX.OrderWater.Tests
             return form;
         }
 
+        /// <summary>
+        /// Closes the message box that the next call shows, once its modal loop runs.
+        /// </summary>
+        private static void CloseNextMessageBox()
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (box != null)
+                {
+                    timer.Dispose();
+                    box.Close();
+                }
+            };
+            timer.Start();
+        }
+
         private static void LogIn(ShopInfo shop)
         {
             Portal.gc.CurrentShop = shop;
@@ -133,6 +151,11 @@ namespace MELNEMEX.OrderWater.Tests
             {
                 form.btnNew_Click(null, null);
                 form.txtName.Text = name;
+                // Partial text names no colour: the box keeps the window's colour and 保存 refuses it.
+                form.txtDisplayColor.Text = "#0";
+                Assert.Equal(SystemColors.Window, form.txtDisplayColor.BackColor);
+                CloseNextMessageBox();
+                Assert.False(form.Save());
                 form.txtDisplayColor.Text = "#FF8080";
 
                 Assert.True(form.Save());
