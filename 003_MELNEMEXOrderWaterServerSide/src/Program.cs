@@ -11,6 +11,8 @@ namespace MELNEMEX.OrderWater.ServerSide
         [STAThread]
         static void Main()
         {
+            // Under Mono a WCF reply waits on the UI thread's WinForms context while that thread blocks on the call: install none.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             using (FrmLogin login = new FrmLogin())
