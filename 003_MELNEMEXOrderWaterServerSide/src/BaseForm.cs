@@ -34,6 +34,19 @@ namespace MELNEMEX.OrderWater.ServerSide
             base.OnLoad(e);
 
         }
+        /// <summary>
+        /// Places a caption and its box in a row of fields of 185 pixels each, the box at top y.
+        /// </summary>
+        protected static void AddField(Label label, string caption, Control box, int column, int y, int tabIndex)
+        {
+            label.AutoSize = true;
+            label.Location = new System.Drawing.Point(8 + column * 185, y + 4);
+            label.Text = caption;
+            box.Location = new System.Drawing.Point(75 + column * 185, y);
+            box.Size = new System.Drawing.Size(105, 21);
+            box.TabIndex = tabIndex;
+        }
+
         public virtual void RefreshForm()
         {
         }

@@ -376,20 +376,20 @@ namespace MELNEMEX.OrderWater.ServerSide
             this.grpEdit.TabIndex = 3;
             this.grpEdit.TabStop = false;
             this.grpEdit.Text = "新建产品";
-            AddField(this.lblEditType, "产品类型", this.cmbEditType, 0, 0, 0);
+            AddField(this.lblEditType, "产品类型", this.cmbEditType, 0, 18, 0);
             this.cmbEditType.DropDownStyle = ComboBoxStyle.DropDownList;
-            AddField(this.lblName, "产品名称", this.txtName, 1, 0, 1);
-            AddField(this.lblSpecification, "规格", this.txtSpecification, 2, 0, 2);
-            AddField(this.lblModel, "型号", this.txtModel, 3, 0, 3);
-            AddField(this.lblOfferPrice, "进货价", this.txtOfferPrice, 0, 1, 4);
+            AddField(this.lblName, "产品名称", this.txtName, 1, 18, 1);
+            AddField(this.lblSpecification, "规格", this.txtSpecification, 2, 18, 2);
+            AddField(this.lblModel, "型号", this.txtModel, 3, 18, 3);
+            AddField(this.lblOfferPrice, "进货价", this.txtOfferPrice, 0, 45, 4);
             this.txtOfferPrice.InputType = NumEdit.NumEditType.Currency;
-            AddField(this.lblAdvisePrice, "建议零售价", this.txtAdvisePrice, 1, 1, 5);
+            AddField(this.lblAdvisePrice, "建议零售价", this.txtAdvisePrice, 1, 45, 5);
             this.txtAdvisePrice.InputType = NumEdit.NumEditType.Currency;
-            AddField(this.lblSalePrice, "零售价", this.txtSalePrice, 2, 1, 6);
+            AddField(this.lblSalePrice, "零售价", this.txtSalePrice, 2, 45, 6);
             this.txtSalePrice.InputType = NumEdit.NumEditType.Currency;
-            AddField(this.lblManufacture, "生产厂家", this.cmbManufacture, 3, 1, 7);
+            AddField(this.lblManufacture, "生产厂家", this.cmbManufacture, 3, 45, 7);
             this.cmbManufacture.DropDownStyle = ComboBoxStyle.DropDownList;
-            AddField(this.lblNote, "备注", this.txtNote, 0, 2, 8);
+            AddField(this.lblNote, "备注", this.txtNote, 0, 72, 8);
             this.txtNote.Width = 330;
             this.btnSave.Location = new Point(480, 76);
             this.btnSave.Name = "btnSave";
@@ -427,19 +427,6 @@ namespace MELNEMEX.OrderWater.ServerSide
             this.statusStrip1.PerformLayout();
             base.ResumeLayout(false);
             base.PerformLayout();
-        }
-
-        /// <summary>
-        /// Places a caption and its box in the edit box's grid of four columns.
-        /// </summary>
-        private static void AddField(Label label, string caption, Control box, int column, int row, int tabIndex)
-        {
-            label.AutoSize = true;
-            label.Location = new Point(8 + column * 185, 22 + row * 27);
-            label.Text = caption;
-            box.Location = new Point(75 + column * 185, 18 + row * 27);
-            box.Size = new Size(105, 21);
-            box.TabIndex = tabIndex;
         }
 
         public override void RefreshForm()

@@ -614,19 +614,6 @@ namespace MELNEMEX.OrderWater.ServerSide
             base.PerformLayout();
         }
 
-        /// <summary>
-        /// Places a caption and its box in a row of fields of 185 pixels each, the box at top y.
-        /// </summary>
-        private static void AddField(Label label, string caption, Control box, int column, int y, int tabIndex)
-        {
-            label.AutoSize = true;
-            label.Location = new Point(8 + column * 185, y + 4);
-            label.Text = caption;
-            box.Location = new Point(75 + column * 185, y);
-            box.Size = new Size(105, 21);
-            box.TabIndex = tabIndex;
-        }
-
         public override void RefreshForm()
         {
             this.BindData();
