@@ -80,10 +80,10 @@ namespace MELNEMEX.OrderWater.DALDatabase
             return trans == null ? db.ExecuteNonQuery(command) : db.ExecuteNonQuery(command, trans);
         }
 
-        private List<T> GetList(Database db, DbCommand command)
+        private List<T> GetList(Database db, DbCommand command, DbTransaction trans = null)
         {
             List<T> list = new List<T>();
-            using (IDataReader dr = db.ExecuteReader(command))
+            using (IDataReader dr = trans == null ? db.ExecuteReader(command) : db.ExecuteReader(command, trans))
             {
                 while (dr.Read())
                 {
@@ -258,7 +258,13 @@ namespace MELNEMEX.OrderWater.DALDatabase
 
         public virtual List<T> Find(string condition)
         {
-            return GetList(string.Format("Select * From {0}{1}{2}", tableName, Where(condition), OrderBy(IsDescending)));
+            return Find(condition, (DbTransaction)null);
+        }
+
+        public virtual List<T> Find(string condition, DbTransaction trans)
+        {
+            Database db = DatabaseFactory.CreateDatabase();
+            return GetList(db, db.GetSqlStringCommand(string.Format("Select * From {0}{1}{2}", tableName, Where(condition), OrderBy(IsDescending))), trans);
         }
 
         /// <summary>
@@ -340,6 +346,13 @@ namespace MELNEMEX.OrderWater.DALDatabase
         public bool IsExistRecord(string condition)
         {
             return GetRecordCount(condition) > 0;
+        }
+
+        public bool IsExistRecord(string condition, DbTransaction trans)
+        {
+            Database db = DatabaseFactory.CreateDatabase();
+            DbCommand command = db.GetSqlStringCommand(string.Format("Select Count(*) From {0}{1}", tableName, Where(condition)));
+            return Convert.ToInt32(trans == null ? db.ExecuteScalar(command) : db.ExecuteScalar(command, trans)) > 0;
         }
 
         public virtual bool IsExistKey(string fieldName, object key)

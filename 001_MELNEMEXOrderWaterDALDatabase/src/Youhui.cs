@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Globalization;
 using System.Collections.Generic;
 
 using Microsoft.Practices.EnterpriseLibrary.Data;
@@ -80,7 +81,7 @@ namespace MELNEMEX.OrderWater.DALDatabase
         #region 扩展
         public List<YouhuiInfo> GetValidedYouhui() 
         {
-            string where = string.Format("Disable = {0} AND EndDate >= '{1}' ", 0, DateTime.Now);
+            string where = string.Format("Disable = {0} AND StartDate <= '{1}' AND EndDate >= '{1}' ", 0, DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss.fff", CultureInfo.InvariantCulture));
             return Find(where);
         }
         #endregion

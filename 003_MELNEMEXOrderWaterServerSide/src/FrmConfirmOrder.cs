@@ -97,9 +97,9 @@ namespace MELNEMEX.OrderWater.ServerSide
                     {
                         // Both values come from read-only fields filled on load, e.g. 30.00 due
                         // and 20.00 left warns of 10.00 new debt. The full 30.00 is still passed
-                        // to UsePayMoney.
+                        // to UsePayMoney. With no trade record the balance box is empty: 0 left.
                         decimal order = Convert.ToDecimal( txtYinshouMoney.Text );
-                        decimal left = Convert.ToDecimal(txtLeftMoney.Text);
+                        decimal left = txtLeftMoney.Text.Length > 0 ? Convert.ToDecimal(txtLeftMoney.Text) : 0;
                         if (order <= left)
                         {
                             message = string.Format("客户预收款将减少 {0} 元, 本次欠桶 {1} 个\r\n您是否继续？", order, OwnTong);
@@ -276,10 +276,10 @@ namespace MELNEMEX.OrderWater.ServerSide
                 List<OrderDetailInfo> details = BLLFactory<MELNEMEX.OrderWater.Business.Order>.Instance.GetOrderDetail(order.OrderNumber);
                 foreach (OrderDetailInfo d in details)
                 {
-                    // Each detail line of bottled water adds one, whatever its Quantity; this
-                    // count is both the barrels due back and the tickets charged.
+                    // Each detail line of bottled water adds its Quantity; this count is both the
+                    // barrels due back and the tickets charged.
                     if( d.ProductType == "桶装水")
-                        shouldReturnTong += 1;
+                        shouldReturnTong += d.Quantity;
                 }
                 txtYinshouTicket.Text = shouldReturnTong.ToString();
 
@@ -309,12 +309,13 @@ namespace MELNEMEX.OrderWater.ServerSide
         private void CaclulateOwnTong()
         {
             // Writing "0" raises TextChanged, which runs this method again with "0" before the
-            // check below, so Convert.ToInt32 never sees an empty string.
+            // check below. Text that is not yet a whole number (a lone "-") counts as 0.
             if (txtTong.Text.Length == 0)
                 txtTong.Text = "0";
             if (txtTong.Text.Length > 0)
             {
-                int val = Convert.ToInt32(txtTong.Text);
+                int val;
+                int.TryParse(txtTong.Text, out val);
                 if (radStay.Checked)
                 {
                     MakeControlVisible(true);

@@ -361,6 +361,7 @@ namespace MELNEMEX.OrderWater.ServerSide
                 this.txtAddress.Text = "";
                 this.txtCompany.Text = "";
                 this.txtName.Text = "";
+                this.txtName.Tag = null;
                 this.txtNote.Text = "";
                 this.cmbType.Text = "";
                 this.txtCustomerArea.Text = "";
@@ -390,9 +391,10 @@ namespace MELNEMEX.OrderWater.ServerSide
 
         void CacluateDiscount()
         {
-            if (this.txtQuantity.Text != "")
+            // Nothing to work out until the quantity is a whole number and a product is chosen.
+            int quantity;
+            if (int.TryParse(this.txtQuantity.Text, out quantity) && cmbProductList.SelectedRow != null)
             {
-                int quantity = Convert.ToInt32(this.txtQuantity.Text);
                 string productID = cmbProductList.SelectedRow["ID"].ToString();
                 string customerType = cmbType.Text;
                 double discount1 = BLLFactory<QuantityDiscount>.Instance.GetDiscount(quantity, productID);
@@ -583,29 +585,37 @@ namespace MELNEMEX.OrderWater.ServerSide
                 PrintMessage();
             }
 
-            OrderInfo model = new OrderInfo();
-            model.ID = System.Guid.NewGuid().ToString();
+            // A viewed order is changed in place: it keeps its ID, date, status, operator and
+            // dispatch details, and its lines stay as stored.
+            bool isNew = string.IsNullOrEmpty(ID);
+            OrderInfo model = isNew ? new OrderInfo() : BLLFactory<Order>.Instance.FindByID(ID);
+            if (isNew) model.ID = System.Guid.NewGuid().ToString();
             model.Customer_ID = (string)txtName.Tag;
             model.CustomerNumber = cmbNumber.Text;
             model.CustomerName = txtName.Text;
             model.Note = this.txtOrderNote.Text;
             model.LastUpdated = DateTime.Now;
-            model.OrderDate = System.DateTime.Now;
+            if (isNew) model.OrderDate = System.DateTime.Now;
             model.Yinshou = Convert.ToDecimal(this.txtYinshou.Text);
             model.Shop_ID = Portal.gc.CurrentShop.ID;
             model.ShipTelephone = this.txtShipTelephone.Text;
             model.ShipRegion = this.txtCustomerArea.Text;
             model.ShipAddress = this.txtShipAddress.Text;
             model.RequiredDate = this.dtpRequireDate.Value;
-            model.OrderStatus = OrderStatus.执行中;
+            if (isNew) model.OrderStatus = OrderStatus.执行中;
             model.OrderNumber = this.txtOrderNumber.Text;
-            model.Operator = Portal.gc.LoginInfo.RealName;
+            if (isNew) model.Operator = Portal.gc.LoginInfo.RealName;
             // A snapshot of the dictionary. Rows shown in listView1 but absent from the dictionary
             // are not saved.
             List<OrderDetailInfo> orderDetailInfoList = OrderDetailDict.Values.ToList();
             try
             {
-                if (chkSendOrder.Checked)
+                if (!isNew)
+                {
+                    BLLFactory<Order>.Instance.Update(model, model.ID);
+                    MessageUtil.ShowTips("订单保存成功");
+                }
+                else if (chkSendOrder.Checked)
                 {
                     #region 是，送货
                     /*
@@ -919,8 +929,8 @@ namespace MELNEMEX.OrderWater.ServerSide
                 txtQuantity_Ticket.Focus();
                 return;
             }
-            // The amount received must be present and greater than zero.
-            if (this.txtShishou_Ticket.Text.Length <= 0 || Convert.ToDouble(this.txtShishou_Ticket.Text) <= 0)
+            // The amount received must be present, a number and greater than zero.
+            if (this.txtShishou_Ticket.Text.Length <= 0 || !double.TryParse(this.txtShishou_Ticket.Text, out double shishou) || shishou <= 0)
             {
                 MessageUtil.ShowTips("实收金额不正确");
                 this.txtShishou_Ticket.Focus();
@@ -982,14 +992,13 @@ namespace MELNEMEX.OrderWater.ServerSide
 
         /// <summary>
         /// Change is paid minus due, floored at zero. Paid 200, due 180 gives 20.00. Nothing is
-        /// updated until both boxes have text.
+        /// updated until both boxes hold numbers.
         /// </summary>
         private void txtShishou_Ticket_TextChanged(object sender, EventArgs e)
         {
-            if (this.txtShishou_Ticket.Text.Length > 0 && this.txtYinshou_Ticket.Text.Length > 0)
+            decimal y, s;
+            if (decimal.TryParse(this.txtYinshou_Ticket.Text, out y) && decimal.TryParse(this.txtShishou_Ticket.Text, out s))
             {
-               decimal y = Convert.ToDecimal(this.txtYinshou_Ticket.Text);
-               decimal s = Convert.ToDecimal(this.txtShishou_Ticket.Text);
 
                if (s > y)
                {

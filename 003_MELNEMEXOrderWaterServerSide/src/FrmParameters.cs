@@ -12,54 +12,62 @@ namespace MELNEMEX.OrderWater.ServerSide
 
         /// <summary>
         /// Each setup screen opens modally and is built fresh per click, so it blocks this screen
-        /// until closed.
+        /// until closed; it is disposed once closed.
         /// </summary>
         private void btnCustomerArea_ClickButtonArea(Object Sender, EventArgs e)
         {
             FrmCustomerArea f = new FrmCustomerArea();
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void btnCustomerType_ClickButtonArea(Object Sender, EventArgs e)
         {
             FrmCustomerType f = new FrmCustomerType();
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void btnProductType_ClickButtonArea(Object Sender, EventArgs e)
         {
             FrmProductType f = new FrmProductType();
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void btnManufacture_ClickButtonArea(Object Sender, EventArgs e)
         {
             FrmManufacture f = new FrmManufacture();
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void btnDeliverMan_ClickButtonArea(Object Sender, EventArgs e)
         {
             FrmDeliver f = new FrmDeliver();
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void btnShopInfo_ClickButtonArea(Object Sender, EventArgs e)
         {
             FrmShop f = new FrmShop();
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void btnDiscount_ClickButtonArea(Object Sender, EventArgs e)
         {
             FrmDiscount f = new FrmDiscount();
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void btnDelivingAlarm_ClickButtonArea(Object Sender, EventArgs e)
         {
             FrmCustomerAlarm f = new FrmCustomerAlarm();
             f.ShowDialog();
+            f.Dispose();
         }
 
         /// <summary>

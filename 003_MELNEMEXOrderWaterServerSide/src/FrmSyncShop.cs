@@ -219,6 +219,8 @@ namespace MELNEMEX.OrderWater.ServerSide
                         {
                             LogHelper.Error(ex);
                             MessageUtil.ShowError(ex.Message);
+                            // 基础数据没有下载完，运行数据也不再下载
+                            return;
                         }
                         #endregion
                         #region 下载运行数据

@@ -75,10 +75,16 @@ namespace MELNEMEX.OrderWater.ServerSide
             this.winGridViewPager1.OnPageChanged += new EventHandler(this.winGridViewPager1_OnPageChanged);
             this.winGridViewPager1.OnStartExport += new EventHandler(this.winGridViewPager1_OnStartExport);
             this.winGridViewPager1.OnRefresh += new EventHandler(this.winGridViewPager1_OnRefresh);
-            this.winGridViewPager1.OnEditSelected += new EventHandler(this.winGridViewPager1_OnEditSelected);
-            this.winGridViewPager1.OnAddNew += new EventHandler(this.winGridViewPager1_OnAddNew);
-            // The grid's own delete entry is wired only with the delete permission. The toolbar
-            // button is disabled separately below.
+            // The grid's own edit, add and delete entries are wired only with their permissions.
+            // The toolbar buttons are disabled separately below.
+            if (Portal.gc.HasFunction("Youhui/Modify"))
+            {
+                this.winGridViewPager1.OnEditSelected += new EventHandler(this.winGridViewPager1_OnEditSelected);
+            }
+            if (Portal.gc.HasFunction("Youhui/Add"))
+            {
+                this.winGridViewPager1.OnAddNew += new EventHandler(this.winGridViewPager1_OnAddNew);
+            }
             if (Portal.gc.HasFunction("Youhui/Delete"))
             {
                 this.winGridViewPager1.OnDeleteSelected += new EventHandler(this.winGridViewPager1_OnDeleteSelected);

@@ -433,17 +433,17 @@ namespace MELNEMEX.OrderWater.ServerSide
 		public void InitPhonicDevice()
 		{
 			// The phonicOpen guard makes repeat calls do nothing while the device is open. The
-			// channel list and handles are reset only on a fresh, successful open, and OpenDevice
-			// returns 0 on success.
+			// channel list is made before OpenDevice, since the boxes raise PLugIn while it opens;
+			// the handles are reset on a successful open, and OpenDevice returns 0 on success.
 			if ( phonicOpen == false )
 			{
 				try
 				{											
+					this.ChannelArray = new ArrayList();
 					if ( this.axPhonic_usb1.OpenDevice(0) == 0 )
 					{											
 					
 						this.axPhonic_usb1.OpenLogFile(0);
-						this.ChannelArray = new ArrayList();
 			
 						this.handle1 = -1;
 						this.handle2 = -1;
@@ -530,7 +530,7 @@ namespace MELNEMEX.OrderWater.ServerSide
 		/// <returns></returns>
 		private Channel GetChannel(int handle)
 		{
-			// ChannelArray is created only when OpenDevice succeeds. Every handler looks up
+			// ChannelArray is created just before OpenDevice. Every handler looks up
 			// channels here, so a handle that is not in the list gives null and the event is
 			// ignored.
 			foreach( Channel channel in this.ChannelArray )

@@ -18,8 +18,8 @@ namespace MELNEMEX.OrderWater.Business
         public List<BizIncomeInfo> GetList(string shopGuid, DateTime LastUpdated)
         {
             // Single quotes in the shop ID are doubled; a null shopGuid matches Shop_ID=''. The
-            // date is written in the current culture's format.
-            string strWhere = string.Format("Shop_ID='{0}' and LastUpdated>='{1}' ", (shopGuid ?? "").Replace("'", "''"), LastUpdated);
+            // date is written in the culture-independent sortable format.
+            string strWhere = string.Format("Shop_ID='{0}' and LastUpdated>='{1}' ", (shopGuid ?? "").Replace("'", "''"), LastUpdated.ToString("s"));
             return Find(strWhere);
         }
 

@@ -16,7 +16,7 @@ namespace MELNEMEX.OrderWater.Business
         {
             // With >=, rows stamped exactly at LastUpdated come back on a repeat pull.
             // InsertOrUpdate skips them because an equal stamp is not newer.
-            string condition = string.Format(@"Shop_ID='{0}' and LastUpdated>='{1}' ",SqlEscape(shopGuid), LastUpdated.ToString());
+            string condition = string.Format(@"Shop_ID='{0}' and LastUpdated>='{1}' ",SqlEscape(shopGuid), LastUpdated.ToString("s"));
             return Find(condition);
         }
 

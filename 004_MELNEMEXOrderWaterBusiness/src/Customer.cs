@@ -56,7 +56,7 @@ namespace MELNEMEX.OrderWater.Business
 
         public List<CustomerInfo> GetList(string shopGuid, DateTime LastUpdated)
         {
-            string where = string.Format("Shop_ID='{0}' and LastUpdated>='{1}' ", (shopGuid ?? string.Empty).Replace("'", "''"), LastUpdated.ToString());
+            string where = string.Format("Shop_ID='{0}' and LastUpdated>='{1}' ", (shopGuid ?? string.Empty).Replace("'", "''"), LastUpdated.ToString("s"));
             return Find(where);            
         }
 

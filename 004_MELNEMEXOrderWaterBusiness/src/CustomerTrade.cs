@@ -129,7 +129,7 @@ namespace MELNEMEX.OrderWater.Business
 
         public List<CustomerTradeInfo> GetList(string shopGuid, DateTime LastUpdated)//查询
         {
-            string condition = string.Format(@"Shop_ID='{0}' and LastUpdated>='{1}' ", SqlEscape(shopGuid), LastUpdated.ToString());
+            string condition = string.Format(@"Shop_ID='{0}' and LastUpdated>='{1}' ", SqlEscape(shopGuid), LastUpdated.ToString("s"));
             return Find(condition);
         }
 

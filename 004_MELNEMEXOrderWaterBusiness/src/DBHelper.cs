@@ -30,13 +30,20 @@ namespace MELNEMEX.OrderWater.Business
          public static bool TestConnection(string connectionString)
         {
             bool result = false;
-            using (DbConnection sqlConn = new SqlConnection(connectionString))
+            try
             {
-                sqlConn.Open();
-                if (sqlConn.State == ConnectionState.Open)
+                using (DbConnection sqlConn = new SqlConnection(connectionString))
                 {
-                    result = true;
+                    sqlConn.Open();
+                    if (sqlConn.State == ConnectionState.Open)
+                    {
+                        result = true;
+                    }
                 }
+            }
+            catch (DbException)
+            {
+                // 连接失败（服务器不可达或登录失败）时返回 false
             }
             return result;
         }

@@ -44,8 +44,8 @@ namespace MELNEMEX.OrderWater.Business
         public List<DeliverManInfo> GetList(string shopGuid, DateTime LastUpdated)
         {
             // Delivery people of one shop changed since LastUpdated; the date goes in through the
-            // culture-dependent ToString().
-            string where = string.Format("Shop_ID='{0}' and LastUpdated>='{1}' ", (shopGuid ?? string.Empty).Replace("'", "''"), LastUpdated.ToString());
+            // culture-independent ToString("s").
+            string where = string.Format("Shop_ID='{0}' and LastUpdated>='{1}' ", (shopGuid ?? string.Empty).Replace("'", "''"), LastUpdated.ToString("s"));
             return Find(where);            
         }
 

@@ -16,7 +16,7 @@ namespace MELNEMEX.OrderWater.Business
         {
             // Records stamped exactly at LastUpdated match >= and are pulled again. The merge
             // skips them because an equal stamp is not newer.
-            string condition = string.Format(@"Shop_ID='{0}' and LastUpdated>='{1}' ", SqlEscape(shopGuid), LastUpdated.ToString());
+            string condition = string.Format(@"Shop_ID='{0}' and LastUpdated>='{1}' ", SqlEscape(shopGuid), LastUpdated.ToString("s"));
             return Find(condition);
         }
 

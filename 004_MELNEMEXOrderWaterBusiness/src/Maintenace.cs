@@ -37,8 +37,8 @@ namespace MELNEMEX.OrderWater.Business
         public List<MaintenaceInfo> GetList(string shopGuid, DateTime LastUpdated)
         {
             // Maintenance records of one shop changed on or after LastUpdated. Quotes in the shop
-            // ID are doubled, and the date text depends on the culture.
-            string where = string.Format("Shop_ID='{0}' and LastUpdated>='{1}' ", (shopGuid ?? string.Empty).Replace("'", "''"), LastUpdated.ToString());
+            // ID are doubled, and the date text does not depend on the culture.
+            string where = string.Format("Shop_ID='{0}' and LastUpdated>='{1}' ", (shopGuid ?? string.Empty).Replace("'", "''"), LastUpdated.ToString("s"));
             return Find(where);            
         }
 

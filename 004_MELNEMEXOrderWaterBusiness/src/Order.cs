@@ -249,7 +249,7 @@ namespace MELNEMEX.OrderWater.Business
         {
             // Because of >=, orders stamped exactly at LastUpdated are returned again. The merge
             // below skips them, since an equal stamp is not newer.
-            string condition = string.Format(@"Shop_ID='{0}' and LastUpdated>='{1}' ",SqlEscape(shopGuid), LastUpdated.ToString());
+            string condition = string.Format(@"Shop_ID='{0}' and LastUpdated>='{1}' ",SqlEscape(shopGuid), LastUpdated.ToString("s"));
             return Find(condition);
         }
 

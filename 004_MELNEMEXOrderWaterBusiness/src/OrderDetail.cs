@@ -22,9 +22,9 @@ namespace MELNEMEX.OrderWater.Business
 
         public List<OrderDetailInfo> GetList(string shopGuid, DateTime LastUpdated)
         {
-            // Shop ID quotes are doubled. The date uses the culture-dependent ToString() format,
+            // Shop ID quotes are doubled. The date uses the culture-independent ToString("s") format,
             // and >= includes records changed exactly at LastUpdated.
-            string where = string.Format("Shop_ID='{0}' and LastUpdated>='{1}' ", (shopGuid ?? string.Empty).Replace("'", "''"), LastUpdated.ToString());
+            string where = string.Format("Shop_ID='{0}' and LastUpdated>='{1}' ", (shopGuid ?? string.Empty).Replace("'", "''"), LastUpdated.ToString("s"));
             return Find(where);            
         }
 

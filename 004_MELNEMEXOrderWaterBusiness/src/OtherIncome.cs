@@ -22,9 +22,9 @@ namespace MELNEMEX.OrderWater.Business
 
         public List<OtherIncomeInfo> GetList(string shopGuid, DateTime LastUpdated)
         {
-            // The shop ID is quote-escaped; LastUpdated goes in as culture-formatted text and is
+            // The shop ID is quote-escaped; LastUpdated goes in as culture-independent text and is
             // compared with >=.
-            string where = string.Format("Shop_ID='{0}' and LastUpdated>='{1}' ", (shopGuid ?? string.Empty).Replace("'", "''"), LastUpdated.ToString());
+            string where = string.Format("Shop_ID='{0}' and LastUpdated>='{1}' ", (shopGuid ?? string.Empty).Replace("'", "''"), LastUpdated.ToString("s"));
             return Find(where);            
         }
 

@@ -177,9 +177,9 @@ namespace MELNEMEX.OrderWater.Business
 
         public List<StockInfo> GetList(string shopGuid, DateTime LastUpdated)
         {
-            // The date goes into the SQL through DateTime.ToString(), so its format depends on the
-            // current culture.
-            string where = string.Format("Shop_ID='{0}' and LastUpdated>='{1}' ", (shopGuid ?? string.Empty).Replace("'", "''"), LastUpdated.ToString());
+            // The date goes into the SQL through DateTime.ToString("s"), so its format does not
+            // depend on the current culture.
+            string where = string.Format("Shop_ID='{0}' and LastUpdated>='{1}' ", (shopGuid ?? string.Empty).Replace("'", "''"), LastUpdated.ToString("s"));
             return Find(where);            
         }
 

@@ -32,8 +32,7 @@ namespace MELNEMEX.OrderWater.Business
         {
             bool result = false;
             IStorage sdal = baseDal as IStorage;
-            // Only the detail rows and the header go through this transaction; the stock updates
-            // further down run outside it.
+            // The detail rows, the header and the stock updates all go through this transaction.
             DbTransaction trans = DBHelper.CreateTransaction();
             try
             {
@@ -51,10 +50,8 @@ namespace MELNEMEX.OrderWater.Business
                 //进仓库
                 try
                 {
-                    // The commit comes before the stock changes. If a stock update then throws,
-                    // the receipt is already saved and Rollback is called on a transaction that
-                    // has been committed.
-                    trans.Commit();
+                    // The commit comes after the stock changes. If a stock update throws, the
+                    // receipt and the stock changes made so far are rolled back together.
                     foreach (StorageDetailInfo item in detailList)
                     {
                         item.Storage_ID = storageInfo.ID;
@@ -62,11 +59,11 @@ namespace MELNEMEX.OrderWater.Business
                         string where = string.Format("Shop_ID='{0}' AND Product_ID='{1}' ", (storageInfo.Shop_ID ?? string.Empty).Replace("'", "''"), (item.Product_ID ?? string.Empty).Replace("'", "''"));
                         // The row is looked up again by Shop_ID and Product_ID. If it exists the
                         // amounts are added to it; otherwise a new stock row is made for the shop.
-                        bool bResult = stockDal.IsExistRecord(where);
+                        bool bResult = stockDal.IsExistRecord(where, trans);
                         StockInfo info = null;
                         if (bResult == true)
                         {
-                            List<StockInfo> ss = stockDal.Find(where);
+                            List<StockInfo> ss = stockDal.Find(where, trans);
                             // An existence check that passes but then finds no row leaves stock
                             // unchanged for that item.
                             if (ss.Count > 0)
@@ -76,7 +73,7 @@ namespace MELNEMEX.OrderWater.Business
                                 info.StockAmount = info.StockAmount + item.Quantity;
                                 info.SaleMoney = info.SaleMoney + item.SaleMoney;
                                 info.StockMoney = info.StockMoney + item.StockMoney;
-                                stockDal.Update(info, info.ID);
+                                stockDal.Update(info, info.ID, trans);
                             }
                         }
                         else
@@ -92,9 +89,10 @@ namespace MELNEMEX.OrderWater.Business
                             info.SaleMoney = item.SaleMoney;
                             info.StockMoney = item.StockMoney;
                             info.Shop_ID = storageInfo.Shop_ID;
-                            stockDal.Insert(info);
+                            stockDal.Insert(info, trans);
                         }
                     }
+                    trans.Commit();
 
                     result = true;
                 }
@@ -155,8 +153,8 @@ namespace MELNEMEX.OrderWater.Business
         public List<StorageInfo> GetList(string shopGuid, DateTime LastUpdated)
         {
             // Receipts of one shop changed since LastUpdated. The date text comes from the
-            // culture-dependent ToString().
-            string where = string.Format("Shop_ID='{0}' and LastUpdated>='{1}' ", (shopGuid ?? string.Empty).Replace("'", "''"), LastUpdated.ToString());
+            // culture-independent ToString("s").
+            string where = string.Format("Shop_ID='{0}' and LastUpdated>='{1}' ", (shopGuid ?? string.Empty).Replace("'", "''"), LastUpdated.ToString("s"));
             return Find(where);            
         }
 

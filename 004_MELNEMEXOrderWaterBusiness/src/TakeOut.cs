@@ -22,8 +22,8 @@ namespace MELNEMEX.OrderWater.Business
         public List<TakeOutInfo> GetList(string shopGuid, DateTime LastUpdated)
         {
             // Take-out records of one shop changed since LastUpdated. Quotes in the ID are
-            // doubled, and the date format follows the culture.
-            string where = string.Format("Shop_ID='{0}' and LastUpdated>='{1}' ", (shopGuid ?? string.Empty).Replace("'", "''"), LastUpdated.ToString());
+            // doubled, and the date format does not follow the culture.
+            string where = string.Format("Shop_ID='{0}' and LastUpdated>='{1}' ", (shopGuid ?? string.Empty).Replace("'", "''"), LastUpdated.ToString("s"));
             return Find(where);            
         }
 

@@ -16,7 +16,7 @@ namespace MELNEMEX.OrderWater.Business
         {
             // With >=, boundary rows stamped exactly at LastUpdated are returned again. The merge
             // ignores them because equal stamps do not count as newer.
-            string condition = string.Format(@"Shop_ID='{0}' and LastUpdated>='{1}' ", SqlEscape(shopGuid), LastUpdated.ToString());
+            string condition = string.Format(@"Shop_ID='{0}' and LastUpdated>='{1}' ", SqlEscape(shopGuid), LastUpdated.ToString("s"));
             return Find(condition);
         }
 

@@ -56,9 +56,9 @@ namespace MELNEMEX.OrderWater.Business
 
         public List<TicketHistoryInfo> GetList(string shopGuid, DateTime LastUpdated)
         {
-            // Ticket records of one shop changed since LastUpdated; the date format follows the
-            // current culture.
-            string where = string.Format("Shop_ID='{0}' and LastUpdated>='{1}' ", (shopGuid ?? string.Empty).Replace("'", "''"), LastUpdated.ToString());
+            // Ticket records of one shop changed since LastUpdated; the date format does not
+            // follow the current culture.
+            string where = string.Format("Shop_ID='{0}' and LastUpdated>='{1}' ", (shopGuid ?? string.Empty).Replace("'", "''"), LastUpdated.ToString("s"));
             return Find(where);            
         }
 

@@ -84,6 +84,7 @@ namespace MELNEMEX.OrderWater.Service
             ShopInfo shopInfo = BLLFactory<Shop>.Instance.FindByID(shopGuid);
             if (shopInfo == null)
                 return false;
+            // Only the calling shop's own records are taken: the shop record by its ID, the rest by Shop_ID.
             if (data != null)
             {
                 if (data.CustomerBasicData != null)
@@ -128,13 +129,13 @@ namespace MELNEMEX.OrderWater.Service
                     SystemData sdata = data.SystemData;
                     if (sdata.DeliverMan != null)
                     {
-                        BLLFactory<DeliverMan>.Instance.InsertOrUpdate(sdata.DeliverMan);
+                        BLLFactory<DeliverMan>.Instance.InsertOrUpdate(sdata.DeliverMan.FindAll(x => x.Shop_ID == shopGuid));
                     }
                     if (sdata.LoginLog != null)
                     {
-                        BLLFactory<LoginLog>.Instance.InsertOrUpdate(sdata.LoginLog);
+                        BLLFactory<LoginLog>.Instance.InsertOrUpdate(sdata.LoginLog.FindAll(x => x.Shop_ID == shopGuid));
                     }
-                    if (sdata.Shop != null)
+                    if (sdata.Shop != null && sdata.Shop.ID == shopGuid)
                     {
                         BLLFactory<Shop>.Instance.InsertOrUpdate(new List<ShopInfo>() { sdata.Shop });
                     }
@@ -153,47 +154,48 @@ namespace MELNEMEX.OrderWater.Service
             ShopInfo shopInfo = BLLFactory<Shop>.Instance.FindByID(shopGuid);
             if (shopInfo == null)
                 return false;
+            // Only the calling shop's own records (by Shop_ID) are taken.
             if (data != null)
             {
                 if (data.BizIncome != null)
                 {
-                    BLLFactory<BizIncome>.Instance.InsertOrUpdate(data.BizIncome);
+                    BLLFactory<BizIncome>.Instance.InsertOrUpdate(data.BizIncome.FindAll(x => x.Shop_ID == shopGuid));
                 }
                 if (data.ComingCall != null)
                 {
-                    BLLFactory<ComingCall>.Instance.InsertOrUpdate(data.ComingCall);
+                    BLLFactory<ComingCall>.Instance.InsertOrUpdate(data.ComingCall.FindAll(x => x.Shop_ID == shopGuid));
                 }
                 if (data.Customer != null)
                 {
-                    BLLFactory<Customer>.Instance.InsertOrUpdate(data.Customer);
+                    BLLFactory<Customer>.Instance.InsertOrUpdate(data.Customer.FindAll(x => x.Shop_ID == shopGuid));
                 }
                 if (data.CustomerTrade != null)
                 {
-                    BLLFactory<CustomerTrade>.Instance.InsertOrUpdate(data.CustomerTrade);
+                    BLLFactory<CustomerTrade>.Instance.InsertOrUpdate(data.CustomerTrade.FindAll(x => x.Shop_ID == shopGuid));
                 }
                 if (data.Maintenace != null)
                 {
-                    BLLFactory<Maintenace>.Instance.InsertOrUpdate(data.Maintenace);
+                    BLLFactory<Maintenace>.Instance.InsertOrUpdate(data.Maintenace.FindAll(x => x.Shop_ID == shopGuid));
                 }
                 if (data.Order != null)
                 {
-                    BLLFactory<Order>.Instance.InsertOrUpdate(data.Order);
+                    BLLFactory<Order>.Instance.InsertOrUpdate(data.Order.FindAll(x => x.Shop_ID == shopGuid));
                 }
                 if (data.OrderDetail != null)
                 {
-                    BLLFactory<OrderDetail>.Instance.InsertOrUpdate(data.OrderDetail);
+                    BLLFactory<OrderDetail>.Instance.InsertOrUpdate(data.OrderDetail.FindAll(x => x.Shop_ID == shopGuid));
                 }
                 if (data.OtherIncome != null)
                 {
-                    BLLFactory<OtherIncome>.Instance.InsertOrUpdate(data.OtherIncome);
+                    BLLFactory<OtherIncome>.Instance.InsertOrUpdate(data.OtherIncome.FindAll(x => x.Shop_ID == shopGuid));
                 }
                 if (data.Stock != null)
                 {
-                    BLLFactory<Stock>.Instance.InsertOrUpdate(data.Stock);
+                    BLLFactory<Stock>.Instance.InsertOrUpdate(data.Stock.FindAll(x => x.Shop_ID == shopGuid));
                 }
                 if (data.Storage != null)
                 {
-                    BLLFactory<Storage>.Instance.InsertOrUpdate(data.Storage);
+                    BLLFactory<Storage>.Instance.InsertOrUpdate(data.Storage.FindAll(x => x.Shop_ID == shopGuid));
                 }
                 if (data.StorageDetail != null)
                 {
@@ -201,15 +203,15 @@ namespace MELNEMEX.OrderWater.Service
                 }
                 if (data.TakeOut != null)
                 {
-                    BLLFactory<TakeOut>.Instance.InsertOrUpdate(data.TakeOut);
+                    BLLFactory<TakeOut>.Instance.InsertOrUpdate(data.TakeOut.FindAll(x => x.Shop_ID == shopGuid));
                 }
                 if (data.TakeOutDetail != null)
                 {
-                    BLLFactory<TakeOutDetail>.Instance.InsertOrUpdate(data.TakeOutDetail);
+                    BLLFactory<TakeOutDetail>.Instance.InsertOrUpdate(data.TakeOutDetail.FindAll(x => x.Shop_ID == shopGuid));
                 }
                 if (data.TicketHistory != null)
                 {
-                    BLLFactory<TicketHistory>.Instance.InsertOrUpdate(data.TicketHistory);
+                    BLLFactory<TicketHistory>.Instance.InsertOrUpdate(data.TicketHistory.FindAll(x => x.Shop_ID == shopGuid));
                 }
             }
             return true;

@@ -29,6 +29,7 @@ namespace MELNEMEX.OrderWater.IDAL
         T FindLast();
         List<T> FindByIDs(string idString);
         List<T> Find(string condition);
+        List<T> Find(string condition, DbTransaction trans);
         List<T> Find(string condition, PagerInfo info);
         List<T> GetAll();
         List<T> GetAll(PagerInfo info);
@@ -38,6 +39,7 @@ namespace MELNEMEX.OrderWater.IDAL
         int GetRecordCount(string condition);
         int GetRecordCount();
         bool IsExistRecord(string condition);
+        bool IsExistRecord(string condition, DbTransaction trans);
         bool IsExistKey(string fieldName, object key);
 
         bool DeleteByKey(string key);

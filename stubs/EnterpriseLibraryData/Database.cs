@@ -71,6 +71,23 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
             }
         }
 
+        public object ExecuteScalar(DbCommand command, DbTransaction transaction)
+        {
+            command.Connection = transaction.Connection;
+            command.Transaction = transaction;
+            return command.ExecuteScalar();
+        }
+
+        /// <summary>
+        /// The reader runs on the transaction's connection, which stays open when it closes.
+        /// </summary>
+        public IDataReader ExecuteReader(DbCommand command, DbTransaction transaction)
+        {
+            command.Connection = transaction.Connection;
+            command.Transaction = transaction;
+            return command.ExecuteReader();
+        }
+
         /// <summary>
         /// The reader owns its connection: closing the reader closes it.
         /// </summary>

@@ -6,8 +6,9 @@
 // It is a plain, invisible Control. With no device, every method reports failure: OpenDevice
 // returns -1 (MainToolWindow treats anything but 0 as "not connected"), the others return -1 and
 // do nothing. Tests can stand in for the box: SimulateDevice makes OpenDevice and the other
-// methods succeed (returning 0), CallLog records the method calls, and the Raise... methods
-// raise each event as the box would.
+// methods succeed (returning 0), CallLog records the method calls, AttachedBoxes lists the boxes
+// that OpenDevice announces with PLugIn while it opens, and the Raise... methods raise each event
+// as the box would.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -159,6 +160,7 @@ namespace AxPHONIC_USBLib
         private const int Success = 0;
 
         private readonly List<string> callLog = new List<string>();
+        private readonly List<int> attachedBoxes = new List<int>();
 
         public AxPhonic_usb()
         {
@@ -207,6 +209,13 @@ namespace AxPHONIC_USBLib
             get { return callLog; }
         }
 
+        /// <summary>Test hook: the handles that OpenDevice raises PLugIn for while SimulateDevice is on.</summary>
+        [Browsable(false)]
+        public IList<int> AttachedBoxes
+        {
+            get { return attachedBoxes; }
+        }
+
         #region ISupportInitialize
 
         public void BeginInit()
@@ -224,7 +233,15 @@ namespace AxPHONIC_USBLib
         /// <summary>Opens the box; 0 on success. With no box attached: -1.</summary>
         public int OpenDevice(int reserved)
         {
-            return Call("OpenDevice(" + reserved + ")");
+            int result = Call("OpenDevice(" + reserved + ")");
+            if (SimulateDevice)
+            {
+                foreach (int uboxHandle in attachedBoxes)
+                {
+                    RaisePLugIn(uboxHandle);
+                }
+            }
+            return result;
         }
 
         public int CloseDevice()

@@ -53,6 +53,12 @@ namespace MELNEMEX.OrderWater.Tests
         }
 
         [Fact]
+        public void TestConnection_ToAServerThatIsNotThere_IsFalse()
+        {
+            Assert.False(DBHelper.TestConnection("Data Source=localhost,1;Initial Catalog=orderwater;User ID=sa;Password=sa;Connect Timeout=3"));
+        }
+
+        [Fact]
         public void SeededOperator_LogsIntoTheSeededShop()
         {
             AdminInfo admin = BLLFactory<Admin>.Instance.VeryfyLogin("admin", "admin");

@@ -102,6 +102,21 @@ namespace MELNEMEX.OrderWater.Tests
         }
 
         [Fact]
+        public void Updates_TakeOnlyTheCallingShopsOwnRecords()
+        {
+            ShopInfo shop = Data.Shop(), other = Data.Shop();
+            other.ShopName = "改名";
+            other.LastUpdated = DateTime.Now.AddDays(1);
+            OrderInfo foreign = Data.Order("x" + Data.NewId(), Data.Customer(other.ID), 5m);
+
+            Assert.True(client.UpdateBasicData(shop.ID, new BasicData { SystemData = new SystemData { Shop = other } }));
+            Assert.True(client.UpdateCustomerRunData(shop.ID, new CustomerRunData { Order = new List<OrderInfo> { foreign } }));
+
+            Assert.Equal("分店", BLLFactory<Shop>.Instance.FindByID(other.ID).ShopName);
+            Assert.Null(BLLFactory<Order>.Instance.FindByID(foreign.ID));
+        }
+
+        [Fact]
         public void UpdateBasicData_InsertsAndMergesTheShopsBasicData_UnknownShopGivesFalse()
         {
             ShopInfo shop = Data.Shop();

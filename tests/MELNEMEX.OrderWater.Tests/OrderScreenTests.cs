@@ -2,12 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using MELNEMEX.OrderWater.Business;
 using MELNEMEX.OrderWater.Contract;
 using MELNEMEX.OrderWater.ServerSide;
 using MELNEMEX.Pager.WinControl;
+using OrderWater.SecurityTool;
 using Xunit;
 
 namespace MELNEMEX.OrderWater.Tests
@@ -49,6 +51,23 @@ namespace MELNEMEX.OrderWater.Tests
         {
             form.Show();
             Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Answers every message box with the given button until the timer is disposed.
+        /// </summary>
+        private static Timer Answer(DialogResult answer)
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    box.DialogResult = answer;
+                }
+            };
+            timer.Start();
+            return timer;
         }
 
         private string SaveOrder(CustomerInfo customer, OrderStatus status, DateTime orderDate, params OrderDetailInfo[] lines)
@@ -182,6 +201,54 @@ namespace MELNEMEX.OrderWater.Tests
         }
 
         [Fact]
+        public void EditOrder_AQuantityBeforeAProduct_AndAnUnknownNumberAfterACustomer_LeaveNoStaleCustomer()
+        {
+            ShopInfo shop = LogIn();
+            CustomerInfo customer = Data.Customer(shop.ID);
+            using (FrmEditOrder form = new FrmEditOrder())
+            {
+                Open(form);
+                Field<TextBox>(form, "txtQuantity").Text = "2";
+                ComboBox number = Field<ComboBox>(form, "cmbNumber");
+                number.Text = customer.Number;
+                Assert.Equal(customer.ID, Field<TextBox>(form, "txtName").Tag);
+
+                number.Text = "nobody" + Data.NewId();
+                Assert.Null(Field<TextBox>(form, "txtName").Tag);
+            }
+        }
+
+        [Fact]
+        public void ViewedOrder_SavedAgain_IsUpdatedInPlace_KeepingItsStatusDateAndLines()
+        {
+            ShopInfo shop = LogIn();
+            string number = SaveOrder(Data.Customer(shop.ID), OrderStatus.发货中, new DateTime(2020, 5, 3), Data.Line("", shop.ID, Data.Product(8m, 12m), 2));
+            OrderInfo stored = orders.GetOrderByNumber(number);
+            using (MainForm main = new MainForm())
+            using (FrmEditOrder form = new FrmEditOrder())
+            {
+                Portal.gc.MainDialog = main;
+                form.ID = stored.ID;
+                Open(form);
+                Field<CheckBox>(form, "chkSendOrder").Checked = false;
+                Field<CheckBox>(form, "chkPrintMessage").Checked = false;
+                Field<TextBox>(form, "txtShipAddress").Text = "南街8号";
+                using (Answer(DialogResult.Yes))
+                {
+                    Click(form, "btnSaveOrder_Click");
+                }
+                Portal.gc.MainDialog = null;
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+            Assert.Equal(1, orders.GetRecordCount(string.Format("OrderNumber='{0}'", number)));
+            OrderInfo saved = orders.FindByID(stored.ID);
+            Assert.Equal("南街8号", saved.ShipAddress);
+            Assert.Equal(OrderStatus.发货中, saved.OrderStatus);
+            Assert.Equal(new DateTime(2020, 5, 3), saved.OrderDate);
+            Assert.Single(orders.GetOrderDetail(number));
+        }
+
+        [Fact]
         public void Dispatch_MakesTheOrderUnderWayWithItsDeliverMan_AndTakesItsGoodsOutOfStockOnce()
         {
             ShopInfo shop = LogIn();
@@ -241,6 +308,40 @@ namespace MELNEMEX.OrderWater.Tests
 
             Assert.Equal(70m, trades.GetCustomerTrade(customer.ID).PayMoney);
             Assert.Equal(PaymentType.预收款, orders.GetOrderByNumber(number).PaymentType);
+        }
+
+        [Fact]
+        public void ConfirmOrder_CountsEachBarrelOfALine_TakesAPartlyTypedCount_AndConfirmsAPrepaymentWithoutATradeRecord()
+        {
+            ShopInfo shop = LogIn();
+            CustomerInfo customer = Data.Customer(shop.ID);
+            string number = SaveOrder(customer, OrderStatus.发货中, DateTime.Now, Data.Line("", shop.ID, Data.Product(8m, 12m), 3));
+            OrderInfo order = orders.GetOrderByNumber(number);
+            order.DeliverMan = "客户自提";
+            order.DeliverDateStart = DateTime.Now;
+            orders.Update(order, order.ID);
+            using (FrmConfirmOrder form = new FrmConfirmOrder())
+            {
+                form.OrderNumber = number;
+                Open(form);
+                Assert.Equal("3", Field<TextBox>(form, "txtYinshouTicket").Text);
+
+                Field<RadioButton>(form, "radReturn").Checked = true;
+                Field<TextBox>(form, "txtTong").Text = "-";
+                Assert.Equal("3个", Field<Label>(form, "lblOwnTong").Text);
+
+                Field<ComboBox>(form, "cmbPaymentType").SelectedItem = PaymentType.预收款.ToString();
+                using (Answer(DialogResult.Yes))
+                {
+                    Click(form, "btnOK_Click");
+                }
+            }
+            order = orders.GetOrderByNumber(number);
+            Assert.Equal(OrderStatus.执行完毕, order.OrderStatus);
+            Assert.Equal(PaymentType.预收款, order.PaymentType);
+            CustomerTradeInfo trade = trades.GetCustomerTrade(customer.ID);
+            Assert.Equal(30m, trade.DebtMoney);
+            Assert.Equal(3, trade.DebtGood);
         }
 
         [Fact]
@@ -331,6 +432,29 @@ namespace MELNEMEX.OrderWater.Tests
             Assert.Equal(200m, saved.TotalMoney);
             Assert.Equal(DateTime.Today.AddDays(1).AddSeconds(-1), saved.EndDate);
             Assert.Contains(BLLFactory<Youhui>.Instance.GetValidedYouhui(), y => y.ID == id);
+        }
+
+        [Fact]
+        public void PackageScreen_WithoutAddOrModify_OffersNeitherThroughItsGrid()
+        {
+            LogIn();
+            FieldInfo functions = typeof(GlobalControl).GetField("functions", BindingFlags.NonPublic | BindingFlags.Instance);
+            functions.SetValue(Portal.gc, new FunctionStore("Youhui/Delete"));
+            try
+            {
+                using (FrmYouhui form = new FrmYouhui())
+                {
+                    Open(form);
+                    WinGridViewPager grid = Field<WinGridViewPager>(form, "winGridViewPager1");
+                    Assert.Null(Field<EventHandler>(grid, "OnAddNew"));
+                    Assert.Null(Field<EventHandler>(grid, "OnEditSelected"));
+                    Assert.NotNull(Field<EventHandler>(grid, "OnDeleteSelected"));
+                }
+            }
+            finally
+            {
+                functions.SetValue(Portal.gc, null);
+            }
         }
 
         [Fact]

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Threading;
 using MELNEMEX.OrderWater.Business;
 using MELNEMEX.OrderWater.Contract;
 using MELNEMEX.Pager.Entity;
@@ -100,6 +102,28 @@ namespace MELNEMEX.OrderWater.Tests
             OrderInfo stored = orders.FindByID(order.ID);
             Assert.Equal("newer", stored.Note);
             Assert.Equal(OrderStatus.已取消, stored.OrderStatus);
+        }
+
+        [Fact]
+        public void Sync_GetListSinceADate_ReadsTheDateAlikeUnderADayFirstCulture()
+        {
+            ShopInfo shop = Data.Shop();
+            OrderDetailInfo line = Data.Line("D" + Data.NewId(), shop.ID, Data.Product(8m, 12m), 1);
+            line.LastUpdated = new DateTime(2020, 1, 26);
+            BLLFactory<OrderDetail>.Instance.Insert(line);
+            BLLFactory<OtherIncome>.Instance.Insert(new OtherIncomeInfo { ID = Data.NewId(), Shop_ID = shop.ID, LastUpdated = new DateTime(2020, 1, 26) });
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB");
+            try
+            {
+                Assert.Single(BLLFactory<OrderDetail>.Instance.GetList(shop.ID, new DateTime(2020, 1, 25)));
+                Assert.Empty(BLLFactory<OrderDetail>.Instance.GetList(shop.ID, new DateTime(2020, 1, 27)));
+                Assert.Single(BLLFactory<OtherIncome>.Instance.GetList(shop.ID, new DateTime(2020, 1, 25)));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]

@@ -32,12 +32,14 @@ namespace MELNEMEX.OrderWater.Tests
         }
 
         [Fact]
-        public void ValidYouhui_AreTheEnabledOnesNotYetEnded()
+        public void ValidYouhui_AreTheEnabledOnesStartedAndNotYetEnded()
         {
             Youhui youhui = BLLFactory<Youhui>.Instance;
             YouhuiInfo valid = new YouhuiInfo { ID = Data.NewId(), Name = "买10送1", EndDate = DateTime.Now.AddDays(30) };
             YouhuiInfo disabled = new YouhuiInfo { ID = Data.NewId(), Name = "停用", EndDate = DateTime.Now.AddDays(30), Disable = true };
             YouhuiInfo ended = new YouhuiInfo { ID = Data.NewId(), Name = "过期", EndDate = DateTime.Now.AddDays(-1) };
+            YouhuiInfo future = new YouhuiInfo { ID = Data.NewId(), Name = "下月", StartDate = DateTime.Today.AddDays(3), EndDate = DateTime.Now.AddDays(30) };
+            youhui.Insert(future);
             youhui.Insert(valid);
             youhui.Insert(disabled);
             youhui.Insert(ended);
@@ -47,6 +49,7 @@ namespace MELNEMEX.OrderWater.Tests
             Assert.Contains(valid.ID, ids);
             Assert.DoesNotContain(disabled.ID, ids);
             Assert.DoesNotContain(ended.ID, ids);
+            Assert.DoesNotContain(future.ID, ids);
         }
     }
 }

@@ -220,9 +220,10 @@ namespace MELNEMEX.OrderWater.Tests
                 // The test config leaves UseCallDevice off, so the box's events are wired here as
                 // MainToolWindow_Load wires them when it is on.
                 typeof(MainToolWindow).GetMethod("InitCallControl", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tools, null);
+                // The box announces itself with PLugIn while the device opens.
                 box.SimulateDevice = true;
+                box.AttachedBoxes.Add(7);
                 tools.InitPhonicDevice();
-                box.RaisePLugIn(7);
 
                 box.RaiseCallId(7, customer.Telephone1, "10:00");
 

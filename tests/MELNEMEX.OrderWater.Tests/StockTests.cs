@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Data.Common;
 using MELNEMEX.OrderWater.Business;
 using MELNEMEX.OrderWater.Contract;
 using Xunit;
@@ -79,18 +80,43 @@ namespace MELNEMEX.OrderWater.Tests
             var lines = new List<StorageDetailInfo>
             {
                 new StorageDetailInfo { ID = Data.NewId(), Product_ID = stocked.ID, ProductName = stocked.ProductName, Quantity = 10, StockMoney = 80m, SaleMoney = 120m },
-                new StorageDetailInfo { ID = Data.NewId(), Product_ID = fresh.ID, ProductName = fresh.ProductName, Quantity = 4, StockMoney = 4m, SaleMoney = 8m }
+                new StorageDetailInfo { ID = Data.NewId(), Product_ID = fresh.ID, ProductName = fresh.ProductName, Quantity = 4, StockMoney = 4m, SaleMoney = 8m },
+                new StorageDetailInfo { ID = Data.NewId(), Product_ID = fresh.ID, ProductName = fresh.ProductName, Quantity = 3, StockMoney = 3m, SaleMoney = 6m }
             };
             Storage storage = BLLFactory<Storage>.Instance;
 
             Assert.True(storage.SaveStorage(receipt, lines));
 
-            Assert.Equal(2, storage.GetStorageDetail(receipt.ID).Count);
+            Assert.Equal(3, storage.GetStorageDetail(receipt.ID).Count);
             Assert.Single(storage.GetAll(shop.ID));
             Assert.Equal(12, stocks.FindByID(existing.ID).StockAmount);
             List<StockInfo> all = stocks.GetAll(shop.ID);
             Assert.Equal(2, all.Count);
-            Assert.Contains(all, s => s.Product_ID == fresh.ID && s.StockAmount == 4 && s.StockMoney == 4m);
+            Assert.Contains(all, s => s.Product_ID == fresh.ID && s.StockAmount == 7 && s.StockMoney == 7m);
+        }
+
+        [Fact]
+        public void SaveStorage_WhenAStockUpdateFails_KeepsNeitherTheReceiptNorAnyStockChange_AndRethrowsTheError()
+        {
+            ShopInfo shop = Data.Shop();
+            ProductInfo first = Data.Product(8m, 12m), second = Data.Product(1m, 2m);
+            StockInfo firstStock = Data.Stock(shop.ID, first, 2, -1, 0);
+            StockInfo full = Data.Stock(shop.ID, second, 1, -1, 0);
+            full.StockMoney = 9999999999999999m; // numeric(18,2) takes no more
+            stocks.Update(full, full.ID);
+            StorageInfo receipt = new StorageInfo { ID = Data.NewId(), Shop_ID = shop.ID, Operator = "admin" };
+            var lines = new List<StorageDetailInfo>
+            {
+                new StorageDetailInfo { ID = Data.NewId(), Product_ID = first.ID, ProductName = first.ProductName, Quantity = 5, StockMoney = 40m, SaleMoney = 60m },
+                new StorageDetailInfo { ID = Data.NewId(), Product_ID = second.ID, ProductName = second.ProductName, Quantity = 1, StockMoney = 1m, SaleMoney = 2m }
+            };
+            Storage storage = BLLFactory<Storage>.Instance;
+
+            Assert.ThrowsAny<DbException>(() => storage.SaveStorage(receipt, lines));
+
+            Assert.Null(storage.FindByID(receipt.ID));
+            Assert.Empty(storage.GetStorageDetail(receipt.ID));
+            Assert.Equal(2, stocks.FindByID(firstStock.ID).StockAmount);
         }
     }
 }

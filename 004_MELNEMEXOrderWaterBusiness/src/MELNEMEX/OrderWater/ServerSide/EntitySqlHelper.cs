@@ -6,6 +6,7 @@ using System.Data.Common;
 using System.Collections.Generic;
 using System.Text;
 using System.Data.OleDb;
+using System.Globalization;
 using System.Reflection;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using MELNEMEX.OrderWater.Commons;
@@ -142,8 +143,8 @@ namespace MELNEMEX.OrderWater.ServerSide
                 object value = recordField[ie.Current.ToString()]; 
                 if (value is DateTime)
                 {
-                    // The date text follows the current culture's DateTime format.
-                    valueList += string.Format("#{0}#,",value);
+                    // The date text is yyyy-MM-dd HH:mm:ss, whatever the current culture.
+                    valueList += string.Format(CultureInfo.InvariantCulture, "#{0:yyyy-MM-dd HH:mm:ss}#,", value);
                 }
                 else if (value is bool)
                 {
@@ -242,7 +243,7 @@ namespace MELNEMEX.OrderWater.ServerSide
                 FieldValue = recordField[ie.Current.ToString()];   
                  if (FieldValue is DateTime)
                 {
-                    ValueList += string.Format("[{0}] = #{1}#,",FieldName,FieldValue);
+                    ValueList += string.Format(CultureInfo.InvariantCulture, "[{0}] = #{1:yyyy-MM-dd HH:mm:ss}#,", FieldName, FieldValue);
                 }
                 else if (FieldValue is bool)
                 {
