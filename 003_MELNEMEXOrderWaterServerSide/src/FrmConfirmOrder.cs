@@ -97,9 +97,9 @@ namespace MELNEMEX.OrderWater.ServerSide
                     {
                         // Both values come from read-only fields filled on load, e.g. 30.00 due
                         // and 20.00 left warns of 10.00 new debt. The full 30.00 is still passed
-                        // to UsePayMoney. With no trade record the balance box is empty: 0 left.
+                        // to UsePayMoney.
                         decimal order = Convert.ToDecimal( txtYinshouMoney.Text );
-                        decimal left = txtLeftMoney.Text.Length > 0 ? Convert.ToDecimal(txtLeftMoney.Text) : 0;
+                        decimal left = Convert.ToDecimal(txtLeftMoney.Text);
                         if (order <= left)
                         {
                             message = string.Format("客户预收款将减少 {0} 元, 本次欠桶 {1} 个\r\n您是否继续？", order, OwnTong);
