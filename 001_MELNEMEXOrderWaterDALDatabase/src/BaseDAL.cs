@@ -334,8 +334,14 @@ namespace MELNEMEX.OrderWater.DALDatabase
 
         public int GetRecordCount(string condition)
         {
+            return GetRecordCount(condition, null);
+        }
+
+        private int GetRecordCount(string condition, DbTransaction trans)
+        {
             Database db = DatabaseFactory.CreateDatabase();
-            return Convert.ToInt32(db.ExecuteScalar(db.GetSqlStringCommand(string.Format("Select Count(*) From {0}{1}", tableName, Where(condition)))));
+            DbCommand command = db.GetSqlStringCommand(string.Format("Select Count(*) From {0}{1}", tableName, Where(condition)));
+            return Convert.ToInt32(trans == null ? db.ExecuteScalar(command) : db.ExecuteScalar(command, trans));
         }
 
         public int GetRecordCount()
@@ -350,9 +356,7 @@ namespace MELNEMEX.OrderWater.DALDatabase
 
         public bool IsExistRecord(string condition, DbTransaction trans)
         {
-            Database db = DatabaseFactory.CreateDatabase();
-            DbCommand command = db.GetSqlStringCommand(string.Format("Select Count(*) From {0}{1}", tableName, Where(condition)));
-            return Convert.ToInt32(trans == null ? db.ExecuteScalar(command) : db.ExecuteScalar(command, trans)) > 0;
+            return GetRecordCount(condition, trans) > 0;
         }
 
         public virtual bool IsExistKey(string fieldName, object key)

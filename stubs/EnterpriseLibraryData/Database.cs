@@ -54,11 +54,19 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
             }
         }
 
-        public int ExecuteNonQuery(DbCommand command, DbTransaction transaction)
+        /// <summary>
+        /// Runs the command on the transaction's connection, inside the transaction.
+        /// </summary>
+        private static DbCommand Enlist(DbCommand command, DbTransaction transaction)
         {
             command.Connection = transaction.Connection;
             command.Transaction = transaction;
-            return command.ExecuteNonQuery();
+            return command;
+        }
+
+        public int ExecuteNonQuery(DbCommand command, DbTransaction transaction)
+        {
+            return Enlist(command, transaction).ExecuteNonQuery();
         }
 
         public object ExecuteScalar(DbCommand command)
@@ -73,9 +81,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
 
         public object ExecuteScalar(DbCommand command, DbTransaction transaction)
         {
-            command.Connection = transaction.Connection;
-            command.Transaction = transaction;
-            return command.ExecuteScalar();
+            return Enlist(command, transaction).ExecuteScalar();
         }
 
         /// <summary>
@@ -83,9 +89,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
         /// </summary>
         public IDataReader ExecuteReader(DbCommand command, DbTransaction transaction)
         {
-            command.Connection = transaction.Connection;
-            command.Transaction = transaction;
-            return command.ExecuteReader();
+            return Enlist(command, transaction).ExecuteReader();
         }
 
         /// <summary>
