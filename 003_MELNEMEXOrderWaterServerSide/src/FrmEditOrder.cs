@@ -1017,9 +1017,9 @@ namespace MELNEMEX.OrderWater.ServerSide
         /// </summary>
         private void txtYouhui_Ticket_TextChanged(object sender, EventArgs e)
         {
-            bool isEnable = txtYouhui_Ticket.Text.Length == 0;
-            this.txtQuantity_Ticket.ReadOnly = isEnable;
-            this.txtYinshou_Ticket.ReadOnly = isEnable;
+            bool isReadOnly = txtYouhui_Ticket.Text.Length == 0;
+            this.txtQuantity_Ticket.ReadOnly = isReadOnly;
+            this.txtYinshou_Ticket.ReadOnly = isReadOnly;
         }   
 
         /// <summary>
