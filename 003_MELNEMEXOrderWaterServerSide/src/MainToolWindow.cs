@@ -104,23 +104,23 @@ namespace MELNEMEX.OrderWater.ServerSide
 
             #region 销售管理
 
-            UtilityLibrary.WinControls.OutlookBarBand bandReports = new UtilityLibrary.WinControls.OutlookBarBand("销售管理");
+            UtilityLibrary.WinControls.OutlookBarBand bandSales = new UtilityLibrary.WinControls.OutlookBarBand("销售管理");
 			// The numbers in OutlookBarItem are indexes into imageList as laid out in
 			// InitializeComponent; index 0 is Writing.ico and index 8 is Security2.ICO.
-			bandReports.SmallImageList = this.imageList;
-			bandReports.LargeImageList = this.imageList;
+			bandSales.SmallImageList = this.imageList;
+			bandSales.LargeImageList = this.imageList;
             
-            bandReports.Items.Add(new UtilityLibrary.WinControls.OutlookBarItem("订单管理", 0));
-            bandReports.Items.Add(new UtilityLibrary.WinControls.OutlookBarItem("客户管理", 1));
-            bandReports.Items.Add(new UtilityLibrary.WinControls.OutlookBarItem("水票管理", 2));
-            bandReports.Items.Add(new UtilityLibrary.WinControls.OutlookBarItem("套餐管理", 3));
-            bandReports.Items.Add(new UtilityLibrary.WinControls.OutlookBarItem("今日盘点", 5));
-			bandReports.Items.Add(new UtilityLibrary.WinControls.OutlookBarItem("来电记录", 6));
-			bandReports.Items.Add(new UtilityLibrary.WinControls.OutlookBarItem("送货记录", 7));
+            bandSales.Items.Add(new UtilityLibrary.WinControls.OutlookBarItem("订单管理", 0));
+            bandSales.Items.Add(new UtilityLibrary.WinControls.OutlookBarItem("客户管理", 1));
+            bandSales.Items.Add(new UtilityLibrary.WinControls.OutlookBarItem("水票管理", 2));
+            bandSales.Items.Add(new UtilityLibrary.WinControls.OutlookBarItem("套餐管理", 3));
+            bandSales.Items.Add(new UtilityLibrary.WinControls.OutlookBarItem("今日盘点", 5));
+			bandSales.Items.Add(new UtilityLibrary.WinControls.OutlookBarItem("来电记录", 6));
+			bandSales.Items.Add(new UtilityLibrary.WinControls.OutlookBarItem("送货记录", 7));
 
-            bandReports.Background = SystemColors.AppWorkspace;
-			bandReports.TextColor = Color.White;
-            this.outlookBar1.Bands.Add(bandReports);
+            bandSales.Background = SystemColors.AppWorkspace;
+			bandSales.TextColor = Color.White;
+            this.outlookBar1.Bands.Add(bandSales);
             #endregion
 
 
