@@ -58,9 +58,8 @@ namespace MELNEMEX.OrderWater.DALDatabase
         #endregion
 
         #region GetHashByEntity
-        protected override Hashtable GetHashByEntity(AdminInfo obj)
+        protected override Hashtable GetHashByEntity(AdminInfo model)
         {
-            AdminInfo model = (AdminInfo)obj;
             Hashtable htb = new Hashtable();
             htb.Add("ID", model.ID);
             htb.Add("LoginName", model.LoginName);

@@ -53,9 +53,8 @@ namespace MELNEMEX.OrderWater.DALDatabase
         #endregion
 
         #region GetHashByEntity
-        protected override Hashtable GetHashByEntity(BizIncomeInfo obj)
+        protected override Hashtable GetHashByEntity(BizIncomeInfo model)
         {
-            BizIncomeInfo model = (BizIncomeInfo)obj;
             Hashtable htb = new Hashtable();
             htb.Add("ID", model.ID);
             htb.Add("Customer_ID", model.Customer_ID);

@@ -48,9 +48,8 @@ namespace MELNEMEX.OrderWater.DALDatabase
         #endregion
 
         #region GetHashByEntity
-        protected override Hashtable GetHashByEntity(ComingCallInfo obj)
+        protected override Hashtable GetHashByEntity(ComingCallInfo model)
         {
-            ComingCallInfo model = (ComingCallInfo)obj;
             Hashtable htb = new Hashtable();
             htb.Add("ID", model.ID);
             htb.Add("Shop_ID", model.Shop_ID);

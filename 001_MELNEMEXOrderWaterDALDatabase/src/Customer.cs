@@ -58,9 +58,8 @@ namespace MELNEMEX.OrderWater.DALDatabase
         #endregion
 
         #region GetHashByEntity
-        protected override Hashtable GetHashByEntity(CustomerInfo obj)
+        protected override Hashtable GetHashByEntity(CustomerInfo model)
         {
-            CustomerInfo model = (CustomerInfo)obj;
             Hashtable htb = new Hashtable();
             htb.Add("ID", model.ID);
             htb.Add("Number", model.Number);

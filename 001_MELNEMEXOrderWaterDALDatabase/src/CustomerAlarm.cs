@@ -43,9 +43,8 @@ namespace MELNEMEX.OrderWater.DALDatabase
         #endregion
 
         #region GetHashByEntity
-        protected override Hashtable GetHashByEntity(CustomerAlarmInfo obj)
+        protected override Hashtable GetHashByEntity(CustomerAlarmInfo model)
         {
-            CustomerAlarmInfo model = (CustomerAlarmInfo)obj;
             Hashtable htb = new Hashtable();
             htb.Add("ID", model.ID);
             htb.Add("AlarmDays", model.AlarmDays);

@@ -42,9 +42,8 @@ namespace MELNEMEX.OrderWater.DALDatabase
         #endregion
 
         #region GetHashByEntity
-        protected override Hashtable GetHashByEntity(CustomerAreaInfo obj)
+        protected override Hashtable GetHashByEntity(CustomerAreaInfo model)
         {
-            CustomerAreaInfo model = (CustomerAreaInfo)obj;
             Hashtable htb = new Hashtable();
             htb.Add("ID", model.ID);
             htb.Add("Area", model.Area);

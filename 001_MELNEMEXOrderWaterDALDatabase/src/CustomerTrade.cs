@@ -54,9 +54,8 @@ namespace MELNEMEX.OrderWater.DALDatabase
         #endregion
 
         #region GetHashByEntity
-        protected override Hashtable GetHashByEntity(CustomerTradeInfo obj)
+        protected override Hashtable GetHashByEntity(CustomerTradeInfo model)
         {
-            CustomerTradeInfo model = (CustomerTradeInfo)obj;
             Hashtable htb = new Hashtable();
             htb.Add("ID", model.ID);
             htb.Add("CustomerName", model.CustomerName);

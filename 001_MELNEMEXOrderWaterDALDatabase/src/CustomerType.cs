@@ -41,9 +41,8 @@ namespace MELNEMEX.OrderWater.DALDatabase
         #endregion
 
         #region GetHashByEntity
-        protected override Hashtable GetHashByEntity(CustomerTypeInfo obj)
+        protected override Hashtable GetHashByEntity(CustomerTypeInfo model)
         {
-            CustomerTypeInfo model = (CustomerTypeInfo)obj;
             Hashtable htb = new Hashtable();
             htb.Add("ID", model.ID);
             htb.Add("CustomerType", model.CustomerType);

@@ -51,9 +51,8 @@ namespace MELNEMEX.OrderWater.DALDatabase
         #endregion
 
         #region GetHashByEntity
-        protected override Hashtable GetHashByEntity(DeliverManInfo obj)
+        protected override Hashtable GetHashByEntity(DeliverManInfo model)
         {
-            DeliverManInfo model = (DeliverManInfo)obj;
             Hashtable htb = new Hashtable();
             htb.Add("ID", model.ID);
             htb.Add("Name", model.Name);

@@ -48,9 +48,8 @@ namespace MELNEMEX.OrderWater.DALDatabase
         #endregion
 
         #region GetHashByEntity
-        protected override Hashtable GetHashByEntity(LoginLogInfo obj)
+        protected override Hashtable GetHashByEntity(LoginLogInfo model)
         {
-            LoginLogInfo model = (LoginLogInfo)obj;
             Hashtable htb = new Hashtable();
             htb.Add("ID", model.ID);
             htb.Add("User_ID", model.User_ID);

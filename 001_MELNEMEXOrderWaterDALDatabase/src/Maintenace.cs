@@ -55,9 +55,8 @@ namespace MELNEMEX.OrderWater.DALDatabase
         #endregion
 
         #region GetHashByEntity
-        protected override Hashtable GetHashByEntity(MaintenaceInfo obj)
+        protected override Hashtable GetHashByEntity(MaintenaceInfo model)
         {
-            MaintenaceInfo model = (MaintenaceInfo)obj;
             Hashtable htb = new Hashtable();
             htb.Add("ID", model.ID);
             htb.Add("Customer_ID", model.Customer_ID);

@@ -48,9 +48,8 @@ namespace MELNEMEX.OrderWater.DALDatabase
         #endregion
 
         #region GetHashByEntity
-        protected override Hashtable GetHashByEntity(ManufactureInfo obj)
+        protected override Hashtable GetHashByEntity(ManufactureInfo model)
         {
-            ManufactureInfo model = (ManufactureInfo)obj;
             Hashtable htb = new Hashtable();
             htb.Add("ID", model.ID);
             htb.Add("Name", model.Name);

@@ -73,9 +73,8 @@ namespace MELNEMEX.OrderWater.DALDatabase
         #endregion
 
         #region GetHashByEntity
-        protected override Hashtable GetHashByEntity(OrderInfo obj)
+        protected override Hashtable GetHashByEntity(OrderInfo model)
         {
-            OrderInfo model = (OrderInfo)obj;
             Hashtable htb = new Hashtable();
             htb.Add("ID", model.ID);
             htb.Add("OrderNumber", model.OrderNumber);

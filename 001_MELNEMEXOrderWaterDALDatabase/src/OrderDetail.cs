@@ -50,9 +50,8 @@ namespace MELNEMEX.OrderWater.DALDatabase
         #endregion
 
         #region GetHashByEntity
-        protected override Hashtable GetHashByEntity(OrderDetailInfo obj)
+        protected override Hashtable GetHashByEntity(OrderDetailInfo model)
         {
-            OrderDetailInfo model = (OrderDetailInfo)obj;
             Hashtable htb = new Hashtable();
             htb.Add("ID", model.ID);
             htb.Add("OrderNumber", model.OrderNumber);

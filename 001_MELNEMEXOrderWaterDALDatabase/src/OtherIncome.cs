@@ -53,9 +53,8 @@ namespace MELNEMEX.OrderWater.DALDatabase
         #endregion
 
         #region GetHashByEntity
-        protected override Hashtable GetHashByEntity(OtherIncomeInfo obj)
+        protected override Hashtable GetHashByEntity(OtherIncomeInfo model)
         {
-            OtherIncomeInfo model = (OtherIncomeInfo)obj;
             Hashtable htb = new Hashtable();
             htb.Add("ID", model.ID);
             htb.Add("Project", model.Project);

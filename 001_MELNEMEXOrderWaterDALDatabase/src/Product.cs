@@ -54,9 +54,8 @@ namespace MELNEMEX.OrderWater.DALDatabase
         #endregion
 
         #region GetHashByEntity
-        protected override Hashtable GetHashByEntity(ProductInfo obj)
+        protected override Hashtable GetHashByEntity(ProductInfo model)
         {
-            ProductInfo model = (ProductInfo)obj;
             Hashtable htb = new Hashtable();
             htb.Add("ID", model.ID);
             htb.Add("ProductType", model.ProductType);

@@ -42,9 +42,8 @@ namespace MELNEMEX.OrderWater.DALDatabase
         #endregion
 
         #region GetHashByEntity
-        protected override Hashtable GetHashByEntity(ProductTypeInfo obj)
+        protected override Hashtable GetHashByEntity(ProductTypeInfo model)
         {
-            ProductTypeInfo model = (ProductTypeInfo)obj;
             Hashtable htb = new Hashtable();
             htb.Add("ID", model.ID);
             htb.Add("Name", model.Name);

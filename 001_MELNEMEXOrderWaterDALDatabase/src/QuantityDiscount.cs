@@ -48,9 +48,8 @@ namespace MELNEMEX.OrderWater.DALDatabase
         #endregion
 
         #region GetHashByEntity
-        protected override Hashtable GetHashByEntity(QuantityDiscountInfo obj)
+        protected override Hashtable GetHashByEntity(QuantityDiscountInfo model)
         {
-            QuantityDiscountInfo model = (QuantityDiscountInfo)obj;
             Hashtable htb = new Hashtable();
             htb.Add("ID", model.ID);
             htb.Add("Product_ID", model.Product_ID);

@@ -54,9 +54,8 @@ namespace MELNEMEX.OrderWater.DALDatabase
         #endregion
 
         #region GetHashByEntity
-        protected override Hashtable GetHashByEntity(ShopInfo obj)
+        protected override Hashtable GetHashByEntity(ShopInfo model)
         {
-            ShopInfo model = (ShopInfo)obj;
             Hashtable htb = new Hashtable();
             htb.Add("ID", model.ID);
             htb.Add("ShopName", model.ShopName);

@@ -54,9 +54,8 @@ namespace MELNEMEX.OrderWater.DALDatabase
         #endregion
 
         #region GetHashByEntity
-        protected override Hashtable GetHashByEntity(StockInfo obj)
+        protected override Hashtable GetHashByEntity(StockInfo model)
         {
-            StockInfo model = (StockInfo)obj;
             Hashtable htb = new Hashtable();
             htb.Add("ID", model.ID);
             htb.Add("ProductName", model.ProductName);

@@ -52,9 +52,8 @@ namespace MELNEMEX.OrderWater.DALDatabase
         #endregion
 
         #region GetHashByEntity
-        protected override Hashtable GetHashByEntity(StorageInfo obj)
+        protected override Hashtable GetHashByEntity(StorageInfo model)
         {
-            StorageInfo model = (StorageInfo)obj;
             Hashtable htb = new Hashtable();
             htb.Add("ID", model.ID);
             htb.Add("CreateDate", model.CreateDate);

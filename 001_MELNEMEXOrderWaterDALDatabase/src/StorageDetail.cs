@@ -48,9 +48,8 @@ namespace MELNEMEX.OrderWater.DALDatabase
         #endregion
 
         #region GetHashByEntity
-        protected override Hashtable GetHashByEntity(StorageDetailInfo obj)
+        protected override Hashtable GetHashByEntity(StorageDetailInfo model)
         {
-            StorageDetailInfo model = (StorageDetailInfo)obj;
             Hashtable htb = new Hashtable();
             htb.Add("ID", model.ID);
             htb.Add("Storage_ID", model.Storage_ID);

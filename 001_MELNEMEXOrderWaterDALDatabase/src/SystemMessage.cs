@@ -42,9 +42,8 @@ namespace MELNEMEX.OrderWater.DALDatabase
         #endregion
 
         #region GetHashByEntity
-        protected override Hashtable GetHashByEntity(SystemMessageInfo obj)
+        protected override Hashtable GetHashByEntity(SystemMessageInfo model)
         {
-            SystemMessageInfo model = (SystemMessageInfo)obj;
             Hashtable htb = new Hashtable();
             htb.Add("ID", model.ID);
             htb.Add("Title", model.Title);

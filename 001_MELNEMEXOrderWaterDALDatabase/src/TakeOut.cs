@@ -44,9 +44,8 @@ namespace MELNEMEX.OrderWater.DALDatabase
         #endregion
 
         #region GetHashByEntity
-        protected override Hashtable GetHashByEntity(TakeOutInfo obj)
+        protected override Hashtable GetHashByEntity(TakeOutInfo model)
         {
-            TakeOutInfo model = (TakeOutInfo)obj;
             Hashtable htb = new Hashtable();
             htb.Add("ID", model.ID);
             htb.Add("CreateDate", model.CreateDate);

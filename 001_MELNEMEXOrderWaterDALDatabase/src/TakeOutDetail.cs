@@ -46,9 +46,8 @@ namespace MELNEMEX.OrderWater.DALDatabase
         #endregion
 
         #region GetHashByEntity
-        protected override Hashtable GetHashByEntity(TakeOutDetailInfo obj)
+        protected override Hashtable GetHashByEntity(TakeOutDetailInfo model)
         {
-            TakeOutDetailInfo model = (TakeOutDetailInfo)obj;
             Hashtable htb = new Hashtable();
             htb.Add("ID", model.ID);
             htb.Add("TakeOut_ID", model.TakeOut_ID);

@@ -56,9 +56,8 @@ namespace MELNEMEX.OrderWater.DALDatabase
         #endregion
 
         #region GetHashByEntity
-        protected override Hashtable GetHashByEntity(TicketHistoryInfo obj)
+        protected override Hashtable GetHashByEntity(TicketHistoryInfo model)
         {
-            TicketHistoryInfo model = (TicketHistoryInfo)obj;
             Hashtable htb = new Hashtable();
             htb.Add("ID", model.ID);
             htb.Add("Customer_ID", model.Customer_ID);

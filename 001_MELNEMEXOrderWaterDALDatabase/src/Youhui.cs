@@ -56,9 +56,8 @@ namespace MELNEMEX.OrderWater.DALDatabase
         #endregion
 
         #region GetHashByEntity
-        protected override Hashtable GetHashByEntity(YouhuiInfo obj)
+        protected override Hashtable GetHashByEntity(YouhuiInfo model)
         {
-            YouhuiInfo model = (YouhuiInfo)obj;
             Hashtable htb = new Hashtable();
             htb.Add("ID", model.ID);
             htb.Add("Name", model.Name);
