@@ -275,7 +275,7 @@ namespace MELNEMEX.OrderWater.ServerSide
             // holds the full table rather than the visible page.
             PagerInfo pagerInfo = new PagerInfo {
                 CurrenetPageIndex = 1,
-                PageSize = 0x7fffffff
+                PageSize = int.MaxValue
             };
             this.winGridViewPager1.AllToExport = BLLFactory<Youhui>.Instance.GetAllToDataSet(pagerInfo).Tables[0];
         }
