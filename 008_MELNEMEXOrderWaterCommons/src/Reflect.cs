@@ -11,15 +11,15 @@ namespace MELNEMEX.OrderWater.Commons
     {
         private static readonly Hashtable assemblyCache = Hashtable.Synchronized(new Hashtable());
 
-        public static T Create(string sName, string sFilePath)
+        public static T Create(string sName, string sAssemblyName)
         {
-            Assembly assembly = (Assembly)assemblyCache[sFilePath];
+            Assembly assembly = (Assembly)assemblyCache[sAssemblyName];
             if (assembly == null)
             {
-                assembly = Assembly.Load(sFilePath);
-                assemblyCache[sFilePath] = assembly;
+                assembly = Assembly.Load(sAssemblyName);
+                assemblyCache[sAssemblyName] = assembly;
             }
-            return (T)assembly.CreateInstance(sFilePath + "." + sName);
+            return (T)assembly.CreateInstance(sAssemblyName + "." + sName);
         }
     }
 }
