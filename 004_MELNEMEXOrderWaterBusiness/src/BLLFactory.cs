@@ -17,18 +17,18 @@ namespace MELNEMEX.OrderWater.Business
                 string fullName = typeof(T).FullName;
                 // objCache is only read here and never written, so every call creates a new object
                 // through Reflect.
-                T local = (T)objCache[fullName];
-                if (local == null)
+                T instance = (T)objCache[fullName];
+                if (instance == null)
                 {
                     lock (syncRoot)
                     {
-                        if (local == null)
+                        if (instance == null)
                         {
-                            local = Reflect<T>.Create(typeof(T).Name, "MELNEMEX.OrderWater.Business");
+                            instance = Reflect<T>.Create(typeof(T).Name, "MELNEMEX.OrderWater.Business");
                         }
                     }
                 }
-                return local;
+                return instance;
             }
         }
 
