@@ -52,8 +52,8 @@ namespace MELNEMEX.OrderWater.Business
         public void UpdateOrInsert(CustomerTradeInfo tradeInfo)
         {
             ICustomerTrade customerTrade = baseDal as ICustomerTrade;
-            string condition2 = string.Format("Customer_ID='{0}' ", SqlEscape(tradeInfo.Customer_ID));
-            CustomerTradeInfo exist = customerTrade.FindSingle(condition2);
+            string condition = string.Format("Customer_ID='{0}' ", SqlEscape(tradeInfo.Customer_ID));
+            CustomerTradeInfo exist = customerTrade.FindSingle(condition);
             if (exist != null)
             {
                 exist.DebtGood = tradeInfo.DebtGood;
