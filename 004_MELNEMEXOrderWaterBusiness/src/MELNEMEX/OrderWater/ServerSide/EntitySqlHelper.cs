@@ -197,9 +197,9 @@ namespace MELNEMEX.OrderWater.ServerSide
                 pList[i] = new SqlParameter(string.Format("@{0}", FieldName), FieldValue);
                 i++;
             }
-            string sqlInsert = string.Format("UPDATE {0} SET {1} WHERE {2} = @ID ", targetTable, ValueList.Substring(0, ValueList.Length - 1), KeyFieldName);
+            string sqlUpdate = string.Format("UPDATE {0} SET {1} WHERE {2} = @ID ", targetTable, ValueList.Substring(0, ValueList.Length - 1), KeyFieldName);
             Database db = DatabaseFactory.CreateDatabase();
-            DbCommand dbCommand = db.GetSqlStringCommand(sqlInsert);
+            DbCommand dbCommand = db.GetSqlStringCommand(sqlUpdate);
             dbCommand.Parameters.AddRange(pList);
             // If the hash already has an ID entry, that value is used for the WHERE clause and the
             // id argument is ignored.
@@ -256,9 +256,9 @@ namespace MELNEMEX.OrderWater.ServerSide
                 // Counts fields only; pList is never filled or passed on.
                 i++;
             }
-            string sqlInsert = string.Format("UPDATE {0} SET {1} WHERE {2} = '{3}' ", targetTable, ValueList.Substring(0, ValueList.Length - 1), KeyFieldName, Convert.ToString(id).Replace("'", "''"));
+            string sqlUpdate = string.Format("UPDATE {0} SET {1} WHERE {2} = '{3}' ", targetTable, ValueList.Substring(0, ValueList.Length - 1), KeyFieldName, Convert.ToString(id).Replace("'", "''"));
             OleDbHelper helper = new OleDbHelper(accessFile);
-            bool ret = helper.ExecuteNonQuery(new List<string> { sqlInsert }) > 0;
+            bool ret = helper.ExecuteNonQuery(new List<string> { sqlUpdate }) > 0;
             return ret;
         }
 
