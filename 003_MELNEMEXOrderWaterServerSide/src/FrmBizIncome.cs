@@ -289,7 +289,7 @@ namespace MELNEMEX.OrderWater.ServerSide
                 this.lblAmount, this.txtAmount, this.lblOperateDate, this.dtpOperateDate, this.lblNote, this.txtNote, this.btnSave });
             this.grpEdit.Dock = DockStyle.Bottom;
             this.grpEdit.Name = "grpEdit";
-            this.grpEdit.Size = new Size(0x22d, 112);
+            this.grpEdit.Size = new Size(557, 112);
             this.grpEdit.TabIndex = 2;
             this.grpEdit.TabStop = false;
             AddField(this.lblCustomerNumber, "客户编号", this.cmbCustomerNumber, 0, 18, 0);
@@ -314,11 +314,11 @@ namespace MELNEMEX.OrderWater.ServerSide
             this.statusStrip1.Name = "statusStrip1";
             this.statusStrip1.TabIndex = 3;
             this.toolStripProgressBar1.Name = "toolStripProgressBar1";
-            this.toolStripProgressBar1.Size = new Size(100, 0x10);
+            this.toolStripProgressBar1.Size = new Size(100, 16);
             this.toolStripProgressBar1.Visible = false;
             base.AutoScaleDimensions = new SizeF(6f, 12f);
             base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(0x2a0, 0x1ed);
+            base.ClientSize = new Size(672, 493);
             base.Controls.Add(this.winGridViewPager1);
             base.Controls.Add(this.grpEdit);
             base.Controls.Add(this.toolStrip1);

@@ -102,7 +102,7 @@ namespace MELNEMEX.OrderWater.ServerSide
             this.txtTelephone.KeyUp += new KeyEventHandler(this.SearchControl_KeyUp);
             this.panel1.Controls.AddRange(new Control[] { this.label1, this.txtNumber, this.label2, this.txtName, this.label3, this.txtTelephone, this.btnSearch });
             this.panel1.Dock = DockStyle.Top;
-            this.panel1.Size = new Size(0x22d, 40);
+            this.panel1.Size = new Size(557, 40);
             this.winGridViewPager1.Dock = DockStyle.Fill;
             this.winGridViewPager1.Name = "winGridViewPager1";
             this.winGridViewPager1.TabIndex = 4;
@@ -126,11 +126,11 @@ namespace MELNEMEX.OrderWater.ServerSide
             this.tsbClose.Click += new EventHandler(this.tsbClose_Click);
             this.statusStrip1.Items.AddRange(new ToolStripItem[] { this.toolStripProgressBar1 });
             this.statusStrip1.Name = "statusStrip1";
-            this.toolStripProgressBar1.Size = new Size(100, 0x10);
+            this.toolStripProgressBar1.Size = new Size(100, 16);
             this.toolStripProgressBar1.Visible = false;
             base.AutoScaleDimensions = new SizeF(6f, 12f);
             base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(0x2a0, 0x1ed);
+            base.ClientSize = new Size(672, 493);
             base.Controls.Add(this.winGridViewPager1);
             base.Controls.Add(this.panel1);
             base.Controls.Add(this.toolStrip1);

@@ -89,11 +89,11 @@ namespace MELNEMEX.OrderWater.ServerSide
             this.statusStrip1.Name = "statusStrip1";
             this.statusStrip1.TabIndex = 2;
             this.toolStripProgressBar1.Name = "toolStripProgressBar1";
-            this.toolStripProgressBar1.Size = new Size(100, 0x10);
+            this.toolStripProgressBar1.Size = new Size(100, 16);
             this.toolStripProgressBar1.Visible = false;
             base.AutoScaleDimensions = new SizeF(6f, 12f);
             base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(0x22d, 0x1ed);
+            base.ClientSize = new Size(557, 493);
             base.Controls.Add(this.winGridViewPager1);
             base.Controls.Add(this.toolStrip1);
             base.Controls.Add(this.statusStrip1);

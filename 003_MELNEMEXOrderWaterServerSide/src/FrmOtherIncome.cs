@@ -312,7 +312,7 @@ namespace MELNEMEX.OrderWater.ServerSide
             this.panelTop.Controls.Add(this.cmbOperateType);
             this.panelTop.Dock = DockStyle.Top;
             this.panelTop.Name = "panelTop";
-            this.panelTop.Size = new Size(0x22d, 30);
+            this.panelTop.Size = new Size(557, 30);
             this.panelTop.TabIndex = 1;
             this.lblOperateType.AutoSize = true;
             this.lblOperateType.Location = new Point(8, 9);
@@ -330,7 +330,7 @@ namespace MELNEMEX.OrderWater.ServerSide
                 this.lblNote, this.txtNote, this.btnSave });
             this.grpEdit.Dock = DockStyle.Bottom;
             this.grpEdit.Name = "grpEdit";
-            this.grpEdit.Size = new Size(0x22d, 112);
+            this.grpEdit.Size = new Size(557, 112);
             this.grpEdit.TabIndex = 3;
             this.grpEdit.TabStop = false;
             AddField(this.lblProject, "项目", this.txtProject, 0, 18, 0);
@@ -357,11 +357,11 @@ namespace MELNEMEX.OrderWater.ServerSide
             this.statusStrip1.Name = "statusStrip1";
             this.statusStrip1.TabIndex = 4;
             this.toolStripProgressBar1.Name = "toolStripProgressBar1";
-            this.toolStripProgressBar1.Size = new Size(100, 0x10);
+            this.toolStripProgressBar1.Size = new Size(100, 16);
             this.toolStripProgressBar1.Visible = false;
             base.AutoScaleDimensions = new SizeF(6f, 12f);
             base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(0x2a0, 0x1ed);
+            base.ClientSize = new Size(672, 493);
             base.Controls.Add(this.winGridViewPager1);
             base.Controls.Add(this.grpEdit);
             base.Controls.Add(this.panelTop);

@@ -355,7 +355,7 @@ namespace MELNEMEX.OrderWater.ServerSide
             this.panelTop.Controls.Add(this.cmbType);
             this.panelTop.Dock = DockStyle.Top;
             this.panelTop.Name = "panelTop";
-            this.panelTop.Size = new Size(0x22d, 30);
+            this.panelTop.Size = new Size(557, 30);
             this.panelTop.TabIndex = 1;
             this.lblType.AutoSize = true;
             this.lblType.Location = new Point(8, 9);
@@ -372,7 +372,7 @@ namespace MELNEMEX.OrderWater.ServerSide
                 this.lblAdvisePrice, this.txtAdvisePrice, this.lblSalePrice, this.txtSalePrice, this.lblNote, this.txtNote, this.btnSave });
             this.grpEdit.Dock = DockStyle.Bottom;
             this.grpEdit.Name = "grpEdit";
-            this.grpEdit.Size = new Size(0x22d, 112);
+            this.grpEdit.Size = new Size(557, 112);
             this.grpEdit.TabIndex = 3;
             this.grpEdit.TabStop = false;
             this.grpEdit.Text = "新建产品";
@@ -401,11 +401,11 @@ namespace MELNEMEX.OrderWater.ServerSide
             this.statusStrip1.Name = "statusStrip1";
             this.statusStrip1.TabIndex = 4;
             this.toolStripProgressBar1.Name = "toolStripProgressBar1";
-            this.toolStripProgressBar1.Size = new Size(100, 0x10);
+            this.toolStripProgressBar1.Size = new Size(100, 16);
             this.toolStripProgressBar1.Visible = false;
             base.AutoScaleDimensions = new SizeF(6f, 12f);
             base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(0x2a0, 0x1ed);
+            base.ClientSize = new Size(672, 493);
             // The grid fills what the docked bars and the edit box leave.
             base.Controls.Add(this.winGridViewPager1);
             base.Controls.Add(this.grpEdit);

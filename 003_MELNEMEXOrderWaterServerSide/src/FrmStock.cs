@@ -484,7 +484,7 @@ namespace MELNEMEX.OrderWater.ServerSide
             this.tabStock.Text = "库存";
             this.lblWarning.Dock = DockStyle.Top;
             this.lblWarning.Name = "lblWarning";
-            this.lblWarning.Size = new Size(0x22d, 24);
+            this.lblWarning.Size = new Size(557, 24);
             this.lblWarning.TextAlign = ContentAlignment.MiddleLeft;
             this.winGridViewPager1.Dock = DockStyle.Fill;
             this.winGridViewPager1.Name = "winGridViewPager1";
@@ -494,7 +494,7 @@ namespace MELNEMEX.OrderWater.ServerSide
                 this.lblHighWarning, this.txtHighWarning, this.lblNote, this.txtNote, this.btnSave });
             this.grpEdit.Dock = DockStyle.Bottom;
             this.grpEdit.Name = "grpEdit";
-            this.grpEdit.Size = new Size(0x22d, 84);
+            this.grpEdit.Size = new Size(557, 84);
             this.grpEdit.TabIndex = 1;
             this.grpEdit.TabStop = false;
             this.grpEdit.Text = "修改库存告警";
@@ -523,7 +523,7 @@ namespace MELNEMEX.OrderWater.ServerSide
                 this.lblQuantity, this.txtQuantity, this.btnAddLine, this.btnRemoveLine });
             this.panelLine.Dock = DockStyle.Top;
             this.panelLine.Name = "panelLine";
-            this.panelLine.Size = new Size(0x22d, 36);
+            this.panelLine.Size = new Size(557, 36);
             AddField(this.lblProductType, "产品类型", this.cmbProductType, 0, 8, 0);
             this.cmbProductType.DropDownStyle = ComboBoxStyle.DropDownList;
             this.cmbProductType.SelectedIndexChanged += new EventHandler(this.cmbProductType_SelectedIndexChanged);
@@ -558,7 +558,7 @@ namespace MELNEMEX.OrderWater.ServerSide
             this.panelSave.Controls.AddRange(new Control[] { this.lblStorageNote, this.txtStorageNote, this.btnSaveStorage });
             this.panelSave.Dock = DockStyle.Bottom;
             this.panelSave.Name = "panelSave";
-            this.panelSave.Size = new Size(0x22d, 36);
+            this.panelSave.Size = new Size(557, 36);
             AddField(this.lblStorageNote, "备注", this.txtStorageNote, 0, 8, 6);
             this.txtStorageNote.Width = 400;
             this.btnSaveStorage.Location = new Point(560, 8);
@@ -577,17 +577,17 @@ namespace MELNEMEX.OrderWater.ServerSide
             this.winGridViewPager2.TabIndex = 0;
             this.winGridViewPager3.Dock = DockStyle.Bottom;
             this.winGridViewPager3.Name = "winGridViewPager3";
-            this.winGridViewPager3.Size = new Size(0x22d, 180);
+            this.winGridViewPager3.Size = new Size(557, 180);
             this.winGridViewPager3.TabIndex = 1;
             this.statusStrip1.Items.AddRange(new ToolStripItem[] { this.toolStripProgressBar1 });
             this.statusStrip1.Name = "statusStrip1";
             this.statusStrip1.TabIndex = 2;
             this.toolStripProgressBar1.Name = "toolStripProgressBar1";
-            this.toolStripProgressBar1.Size = new Size(100, 0x10);
+            this.toolStripProgressBar1.Size = new Size(100, 16);
             this.toolStripProgressBar1.Visible = false;
             base.AutoScaleDimensions = new SizeF(6f, 12f);
             base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(0x2c0, 0x1ed);
+            base.ClientSize = new Size(704, 493);
             base.Controls.Add(this.tabControl1);
             base.Controls.Add(this.toolStrip1);
             base.Controls.Add(this.statusStrip1);

@@ -82,7 +82,7 @@ namespace MELNEMEX.OrderWater.ServerSide
             this.winGridViewPager1.Name = "winGridViewPager1";
             this.winGridViewPager1.TabIndex = 3;
             this.statusStrip1.Items.AddRange(new ToolStripItem[] { this.toolStripProgressBar1 });
-            this.toolStripProgressBar1.Size = new Size(100, 0x10);
+            this.toolStripProgressBar1.Size = new Size(100, 16);
             this.toolStripProgressBar1.Visible = false;
             base.AutoScaleDimensions = new SizeF(6f, 12f);
             base.AutoScaleMode = AutoScaleMode.Font;
